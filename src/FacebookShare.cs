@@ -10,6 +10,14 @@ public class FacebookShare : MonoBehaviour {
 		UIEventListener.Get(gameObject).onClick += Share;
 	}
 	
+	void OnEnable() {
+		FacebookManager.dialogCompletedEvent += FacebookShareStatus;
+	}
+	
+	void OnDisable() {
+		FacebookManager.dialogCompletedEvent -= FacebookShareStatus;
+	}
+	
 	// Update is called once per frame
 	void Update () {
 	

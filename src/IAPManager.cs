@@ -90,6 +90,26 @@ public class IAPManager : MonoBehaviour {
 		}
 	}
 	
+	void OnEnable() {
+		GoogleIABManager.billingSupportedEvent += BillingOK;
+		GoogleIABManager.billingNotSupportedEvent += BillingError;
+		GoogleIABManager.queryInventorySucceededEvent += InventorySuccess;
+		GoogleIABManager.queryInventoryFailedEvent += InventoryError;
+		GoogleIABManager.purchaseSucceededEvent += PurchaseSuccess;
+		GoogleIABManager.purchaseFailedEvent += PurchaseError;
+		FacebookManager.dialogCompletedEvent += FacebookShareStatus;
+	}
+	
+	void OnDisable() {
+		GoogleIABManager.billingSupportedEvent -= BillingOK;
+		GoogleIABManager.billingNotSupportedEvent -= BillingError;
+		GoogleIABManager.queryInventorySucceededEvent -= InventorySuccess;
+		GoogleIABManager.queryInventoryFailedEvent -= InventoryError;
+		GoogleIABManager.purchaseSucceededEvent -= PurchaseSuccess;
+		GoogleIABManager.purchaseFailedEvent -= PurchaseError;
+		FacebookManager.dialogCompletedEvent -= FacebookShareStatus;
+	}
+	
 	private void Init() {
 		//Set btns
 		if(!isCrystals) {

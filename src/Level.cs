@@ -17,9 +17,9 @@ public class Level {
 	private bool levelUnlock = false;
 	private bool levelComplete = false;
 	private int completeTime = 0;
-	private Dictionary<string, List<RaceMode>> trackProps = new Dictionary<string, List<RaceMode>>();
+	private SerializableDictionary<string, List<RaceMode>> trackProps = new SerializableDictionary<string, List<RaceMode>>();
 	
-	public Dictionary<string, List<RaceMode>> TrackProps {
+	public SerializableDictionary<string, List<RaceMode>> TrackProps {
 		get { return trackProps; }
 		set { trackProps = value; }
 	}

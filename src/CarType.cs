@@ -1,0 +1,7 @@
+public enum CarType {
+	Sport,
+	SS,
+	GT,
+	Formula,
+	Classic
+}

@@ -1,0 +1,4 @@
+public enum ControlTypes {
+	Buttons,
+	Accelerometer
+}

@@ -1,0 +1,7 @@
+public enum RaceModes {
+	Race,
+	Obstacles,
+	Coins,
+	OneVsOne,
+	Tutorial
+}

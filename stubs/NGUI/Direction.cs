@@ -1,0 +1,8 @@
+// Stand-in for NGUI's AnimationOrTween.Direction: which way an animation plays.
+namespace AnimationOrTween {
+	public enum Direction {
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1,
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for NGUI's UIEventListener: turns the OnClick message of its object into the onClick delegate.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour {
+	public delegate void VoidDelegate(GameObject go);
+
+	public VoidDelegate onClick;
+
+	void OnClick() {
+		if (onClick != null) {
+			onClick(gameObject);
+		}
+	}
+
+	public static UIEventListener Get(GameObject go) {
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		if (listener == null) {
+			listener = go.AddComponent<UIEventListener>();
+		}
+		return listener;
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UIWidget: the base of the drawn widgets, with a tint and a size.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour {
+	public Color color = new Color(1f, 1f, 1f);
+	public Vector2 localSize;
+}

@@ -1,0 +1,40 @@
+/*
+ * Helpers the scene set-ups share: prefabs kept outside the scene, children, blank art
+ * placeholders, and Resources registration.
+ */
+using UnityEngine;
+
+public static class SceneSetup
+{
+	public static GameObject Prefab(string name) {
+		GameObject go = new GameObject(name);
+		go.isPrefab = true;
+		return go;
+	}
+
+	public static GameObject Child(GameObject parent, string name) {
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localRotation = Quaternion.identity;
+		go.transform.localScale = Vector3.one;
+		return go;
+	}
+
+	public static Texture Tex(string name) {
+		Texture t = new Texture();
+		t.name = name;
+		return t;
+	}
+
+	public static AudioClip Clip(string name) {
+		AudioClip c = new AudioClip();
+		c.name = name;
+		c.length = 1f;
+		return c;
+	}
+
+	public static void Register(string path, GameObject prefab) {
+		Resources.Register(path, prefab);
+	}
+}

@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[Collection("World")]
+public class StoreTests
+{
+	const string IapButton = "IAPButton";
+	const string LeaderboardsButton = "Leaderboards";
+
+	// A new player through the intro lands in the garage: money 1000, gems 20.
+	static void Garage()
+	{
+		TestWorld.Fresh();
+		Player.Start("[0]Intro");
+		Player.Wait(6);
+		Assert.Equal("[1]Garage", Application.loadedLevelName);
+	}
+
+	static void OpenStore()
+	{
+		Garage();
+		Player.Wait(3);
+		Player.Click(IapButton);
+		Player.Wait(1);
+	}
+
+	static string Output(Action act)
+	{
+		TextWriter old = Console.Out;
+		StringWriter w = new StringWriter();
+		Console.SetOut(w);
+		try { act(); } finally { Console.SetOut(old); }
+		return w.ToString();
+	}
+
+	static string Text(string name)
+	{
+		return Player.Find(name).GetComponent<UILabel>().text;
+	}
+
+	static Texture Tex(string name)
+	{
+		return Player.Find(name).GetComponent<UITexture>().mainTexture;
+	}
+
+	// The billing results come back through the manager's events; only a test answers paid.
+	static void Raise(string evt, params object[] args)
+	{
+		FieldInfo f = typeof(GoogleIABManager).GetField(evt, BindingFlags.NonPublic | BindingFlags.Static);
+		Delegate d = (Delegate)f.GetValue(null);
+		if (d != null)
+			d.DynamicInvoke(args);
+	}
+
+	[Fact]
+	public void RecordTimesGoToLeaderboardsAtGarageStart()
+	{
+		Garage();
+		GameManager.Progress.Levels[1].TrackProps["Brazil_Track2"][0].RecordTime = 83.4567f;
+		DataManager.Save();
+		string start = Output(() => { Player.Start("[1]Garage"); Player.Wait(2); });
+		Assert.Contains("YOUR_LEADERBOARD_ID_2 score 83456,", start);
+		Assert.DoesNotContain("YOUR_LEADERBOARD_ID_1 ", start);
+		string shown = Output(() => Player.Click(LeaderboardsButton));
+		Assert.Contains("leaderboards", shown);
+		Assert.Contains("YOUR_LEADERBOARD_ID_2 ", shown);
+	}
+
+	[Fact]
+	public void StoreSellsCoinsTriesCrystalsAndRewardsSharing()
+	{
+		OpenStore();
+		Assert.True(Player.Find("IAP").activeSelf);
+		Assert.Null(Player.Find("Brazil"));
+		Assert.Equal("500", Text("CoinValue-0"));
+		Assert.Equal("5", Text("CoinPack-0/Price"));
+
+		Player.Click("CoinPack-0");
+		Assert.Equal("OK", Text("CoinPack-0/Price"));
+		Assert.Equal("palomita", Tex("CoinPack-0/Icon").name);
+		Player.Click("CoinPack-0");
+		Assert.Equal(15, GameManager.Progress.Gems);
+		Assert.Equal(1500, GameManager.Progress.Money);
+		Assert.Equal("gris", Tex("CoinPack-2").name);
+		Assert.False(Player.Find("CoinPack-2").GetComponent<BoxCollider>().enabled);
+		Assert.True(Player.Find("CoinPack-1").GetComponent<BoxCollider>().enabled);
+		Assert.Contains("<Money>1500</Money>", PlayerPrefs.GetString("TW"));
+
+		Player.Click("CrystalsTab");
+		Assert.Null(Player.Find("CoinPack-0"));
+		Assert.Equal("$0.99", Text("CrystalPack-0/Price"));
+		Player.Click("CrystalPack-0");
+		Player.Click("CrystalPack-0");
+		Assert.Equal("[FF0000]Could not complete your purchase", Text("Messages"));
+		Assert.Equal(15, GameManager.Progress.Gems);
+
+		string post = Output(() => Player.Click("Facebook"));
+		Assert.Contains("Facebook: stream.publish posted", post);
+		Assert.Equal(1800, GameManager.Progress.Money);
+		Assert.Null(Player.Find("Facebook"));
+		Assert.Contains("<Money>1800</Money>", PlayerPrefs.GetString("TW"));
+
+		Player.Click("CloseIAP");
+		Player.Wait(3);
+		Assert.NotNull(Player.Find("Brazil"));
+	}
+
+	[Fact]
+	public void PaidPurchaseAddsCrystalsOnce()
+	{
+		OpenStore();
+		Player.Click("CrystalsTab");
+		Player.Click("CrystalPack-1");
+		Player.Click("CrystalPack-1");
+		Raise("purchaseSucceededEvent");
+		Assert.Equal(70, GameManager.Progress.Gems);
+		Assert.Equal("[00FF00]You have successfully added 50 crystals", Text("Messages"));
+		Raise("purchaseSucceededEvent");
+		Assert.Equal(70, GameManager.Progress.Gems);
+		Assert.Contains("<Gems>70</Gems>", PlayerPrefs.GetString("TW"));
+	}
+
+	[Fact]
+	public void ItemAlreadyOwnedLeavesTheMessage()
+	{
+		OpenStore();
+		Player.Click("CrystalsTab");
+		Assert.Equal("", Text("Messages"));
+		Raise("purchaseFailedEvent", "Item Already Owned");
+		Assert.Equal("", Text("Messages"));
+	}
+
+	[Fact]
+	public void SecondShareWithinADayIsNotOffered()
+	{
+		OpenStore();
+		Player.Click("Facebook");
+		Player.Start("[1]Garage");
+		Player.Wait(3);
+		Player.Click(IapButton);
+		Player.Wait(1);
+		Assert.Null(Player.Find("Facebook"));
+		Assert.Equal(1300, GameManager.Progress.Money);
+	}
+
+	[Fact]
+	public void OneInterstitialAfterACountryIsPicked()
+	{
+		Garage();
+		GameManager.Progress.Levels[1].LevelUnlock = true;
+		DataManager.Save();
+		string before = Output(() => { Player.Start("[1]Garage"); Player.Wait(4); });
+		Assert.DoesNotContain("interstitial shown", before);
+		string after = Output(() => { Player.Tap("Brazil"); Player.Wait(3); });
+		Assert.Equal(1, after.Split("interstitial shown").Length - 1);
+	}
+}
