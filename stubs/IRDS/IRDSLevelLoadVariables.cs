@@ -1,5 +1,5 @@
 // Stand-in for the racing package's IRDSLevelLoadVariables: the race settings the garage fills in
-// and the race scene reads; it survives scene loads, one at a time.
+// and the race scene reads; it survives scene loads, one at a time (a second one destroys itself).
 using UnityEngine;
 
 public class IRDSLevelLoadVariables : MonoBehaviour
@@ -10,6 +10,8 @@ public class IRDSLevelLoadVariables : MonoBehaviour
 		public string car = "";
 	}
 
+	static IRDSLevelLoadVariables instance;
+
 	public int numberOfAiCars = 3;
 	public int gridPosNumber = 3;
 	public string selectedCar = "Mustang";
@@ -19,15 +21,12 @@ public class IRDSLevelLoadVariables : MonoBehaviour
 
 	void Awake()
 	{
-		IRDSLevelLoadVariables[] all = FindObjectsOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables[];
-		foreach (IRDSLevelLoadVariables other in all)
+		if (instance != null && instance != this)
 		{
-			if (other != this)
-			{
-				Destroy(gameObject);
-				return;
-			}
+			Destroy(gameObject);
+			return;
 		}
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
 }

@@ -26,6 +26,8 @@ public static class GarageScene {
 		cam.AddComponent<Camera>().fieldOfView = 32f;
 		cam.transform.position = new Vector3(0f, 4.5f, -25f);
 
+		// LevelManager comes first: its Start loads the saved progress that the others' Start reads.
+		LevelManager lm = new GameObject("LevelManager").AddComponent<LevelManager>();
 		Pool("Audio");
 		SpawnPool particles = Pool("Particles");
 		particles.prefabs.Add(Effect("UpgradeEffect"));
@@ -41,7 +43,6 @@ public static class GarageScene {
 		new GameObject("SaveData").AddComponent<SaveData>();
 		new GameObject("LevelLoadVariables").AddComponent<IRDSLevelLoadVariables>();
 
-		LevelManager lm = new GameObject("LevelManager").AddComponent<LevelManager>();
 		lm.upgradeEffect = "UpgradeEffect";
 		lm.baseObj = new GameObject("Base");
 		lm.carLight = new GameObject("CarLight");
@@ -143,29 +144,30 @@ public static class GarageScene {
 		}
 	}
 
+	// Panels are named after their PanelSet fields, so `click levels/Next` and `click buttons/Next` tell the arrows apart.
 	static void BuildUI(LevelManager lm) {
 		LevelManager.ButtonSet b = lm.buttons;
 		LevelManager.PanelSet p = lm.panels;
 		LevelManager.LabelSet l = lm.labels;
 		GameObject ui = new GameObject("UI Root");
 
-		p.start = SceneSetup.Child(ui, "Start");
+		p.start = SceneSetup.Child(ui, "start");
 		b.play = Button(p.start, "Play");
 		b.leaderboards = b.achiev = Button(p.start, "Leaderboards");
 		b.config = Button(p.start, "Config");
 
-		p.main = SceneSetup.Child(ui, "Main");
+		p.main = SceneSetup.Child(ui, "main");
 		b.home = Button(p.main, "Home");
 		b.home.AddComponent<UIPlayAnimation>().target = b.home.AddComponent<Animation>();
 		b.back = Button(p.main, "Back");
-		b.iap = Button(p.main, "Store");
+		b.iap = Button(p.main, "IAPButton");
 		l.money = Label(p.main, "Money");
 		l.gems = Label(p.main, "Gems");
 		l.ads = SceneSetup.Child(p.main, "Ads");
 
-		p.options = SceneSetup.Child(ui, "Options");
+		p.options = SceneSetup.Child(ui, "options");
 		p.options.AddComponent<Animation>();
-		p.levels = SceneSetup.Child(p.options, "Levels");
+		p.levels = SceneSetup.Child(p.options, "levels");
 		l.country = Label(p.levels, "Country");
 		lm.textures.country = Texture(p.levels, "CountryIcon");
 		lm.textures.track = Texture(p.levels, "TrackIcon");
@@ -175,7 +177,7 @@ public static class GarageScene {
 		b.prevTrack = Button(p.levels, "Prev");
 		b.selectTrack = Button(p.levels, "Select");
 
-		p.race = SceneSetup.Child(p.options, "Modes");
+		p.race = SceneSetup.Child(p.options, "race");
 		lm.raceModes = new List<LevelManager.RaceModeEntry>();
 		foreach (string m in modes) {
 			LevelManager.RaceModeEntry e = new LevelManager.RaceModeEntry();
@@ -189,13 +191,13 @@ public static class GarageScene {
 		}
 		b.levelSelect = Button(p.race, "LevelSelect");
 		b.backRace = Button(p.race, "BackRace");
-		p.raceDetails = SceneSetup.Child(p.race, "RaceDetails");
+		p.raceDetails = SceneSetup.Child(p.race, "raceDetails");
 		l.modeTitle = Label(p.raceDetails, "Title");
 		l.modeDesc = Label(p.raceDetails, "Description");
 		l.modeCoins = Label(Texture(p.raceDetails, "CoinsReward").gameObject, "ModeCoins");
 		l.modeGems = Label(Texture(p.raceDetails, "GemsReward").gameObject, "ModeGems");
 
-		p.carprops = SceneSetup.Child(ui, "CarProps");
+		p.carprops = SceneSetup.Child(ui, "carprops");
 		l.speed = StatRow(p.carprops, "Speed");
 		l.acceleration = StatRow(p.carprops, "Acceleration");
 		l.nitro = StatRow(p.carprops, "Nitro");
@@ -205,16 +207,16 @@ public static class GarageScene {
 		b.nitro = Upgrade(p.carprops, "NitroUpgrade");
 		b.stability = Upgrade(p.carprops, "StabilityUpgrade");
 
-		p.buttons = SceneSetup.Child(ui, "CarButtons");
+		p.buttons = SceneSetup.Child(ui, "buttons");
 		b.next = Button(p.buttons, "Next");
 		b.prev = Button(p.buttons, "Prev");
 		b.startRace = Button(p.buttons, "StartRace");
 		b.buyCar = Button(p.buttons, "BuyCar");
-		l.carBuy = Label(b.buyCar, "Status");
+		l.carBuy = Label(p.buttons, "Status");
 		l.priceCoins = Label(Texture(p.buttons, "CoinsPrice").gameObject, "PriceCoins");
 		l.priceGems = Label(Texture(p.buttons, "GemsPrice").gameObject, "PriceGems");
 
-		p.config = SceneSetup.Child(ui, "Settings");
+		p.config = SceneSetup.Child(ui, "config");
 		p.config.AddComponent<Animation>();
 		GameObject group = SceneSetup.Child(p.config, "SettingsButtons");
 		b.sound = Button(group, "Sound");
@@ -225,7 +227,7 @@ public static class GarageScene {
 		l.credits = Label(p.config, "CreditsText").gameObject;
 		l.credits.AddComponent<BoxCollider>();
 
-		p.rate = SceneSetup.Child(ui, "RatePanel");
+		p.rate = SceneSetup.Child(ui, "rate");
 		b.rate = Button(p.rate, "Rate");
 		b.closeRate = Button(p.rate, "CloseRate");
 

@@ -50,6 +50,17 @@ namespace UnityEngine
 			return null;
 		}
 
+		public static Object[] FindObjectsOfType(Type type) {
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in Engine.Live()) {
+				if (!go.activeInHierarchy) continue;
+				foreach (Component c in go.components) {
+					if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
+				}
+			}
+			return found.ToArray();
+		}
+
 		public static Object Instantiate(Object original) {
 			GameObject src = original as GameObject ?? (original as Component).gameObject;
 			return Instantiate(original, src.transform.position, src.transform.rotation);
