@@ -19,12 +19,23 @@ public class StoreTests
 		Assert.Equal("[1]Garage", Application.loadedLevelName);
 	}
 
+	// Past the tutorial, Play opens the globe and the main panel with the store button.
 	static void OpenStore()
 	{
 		Garage();
+		GameManager.Progress.FirstPlay = false;
+		Store();
+	}
+
+	static void Store()
+	{
+		Player.Wait(0.5f);
+		Player.Click("Play");
 		Player.Wait(3);
+		Assert.NotNull(Player.Find("Brazil"));
 		Player.Click(IapButton);
 		Player.Wait(1);
+		Assert.True(Player.Find("IAP").activeSelf);
 	}
 
 	static string Output(Action act)
@@ -73,7 +84,6 @@ public class StoreTests
 	public void StoreSellsCoinsTriesCrystalsAndRewardsSharing()
 	{
 		OpenStore();
-		Assert.True(Player.Find("IAP").activeSelf);
 		Assert.Null(Player.Find("Brazil"));
 		Assert.Equal("500", Text("CoinValue-0"));
 		Assert.Equal("5", Text("CoinPack-0/Price"));
@@ -103,9 +113,14 @@ public class StoreTests
 		Assert.Null(Player.Find("Facebook"));
 		Assert.Contains("<Money>1800</Money>", PlayerPrefs.GetString("TW"));
 
+		Player.Click("CrystalPack-1");
+		Assert.Equal("OK", Text("CrystalPack-1/Price"));
 		Player.Click("CloseIAP");
+		Assert.Null(Player.Find("Messages"));
 		Player.Wait(3);
 		Assert.NotNull(Player.Find("Brazil"));
+		Player.Click(IapButton);
+		Assert.Equal("$1.99", Text("CrystalPack-1/Price"));
 	}
 
 	[Fact]
@@ -139,22 +154,53 @@ public class StoreTests
 		OpenStore();
 		Player.Click("Facebook");
 		Player.Start("[1]Garage");
-		Player.Wait(3);
-		Player.Click(IapButton);
-		Player.Wait(1);
+		Store();
 		Assert.Null(Player.Find("Facebook"));
 		Assert.Equal(1300, GameManager.Progress.Money);
+		GameManager.Progress.LastTimeFacebook -= 86400;
+		Player.Frame();
+		Assert.NotNull(Player.Find("Facebook"));
 	}
 
 	[Fact]
 	public void OneInterstitialAfterACountryIsPicked()
 	{
 		Garage();
+		GameManager.Progress.FirstPlay = false;
 		GameManager.Progress.Levels[1].LevelUnlock = true;
 		DataManager.Save();
-		string before = Output(() => { Player.Start("[1]Garage"); Player.Wait(4); });
+		string before = Output(() => { Player.Start("[1]Garage"); Player.Wait(0.5f); Player.Click("Play"); Player.Wait(3.5f); });
 		Assert.DoesNotContain("interstitial shown", before);
-		string after = Output(() => { Player.Tap("Brazil"); Player.Wait(3); });
+		string after = Output(() => { Player.Tap("Brazil"); Player.Wait(5); });
 		Assert.Equal(1, after.Split("interstitial shown").Length - 1);
+	}
+
+	// A played save set to a Race on Brazil_Track1, raced to the finish screen.
+	[Fact]
+	public void SharingTheResultAddsFifteenPercentOfTheRaceCoins()
+	{
+		TestWorld.Fresh();
+		Player.Start("[0]Intro");
+		GameProgress p = GameManager.Progress;
+		p.FirstPlay = false;
+		p.RaceMode = RaceModes.Race;
+		p.Country = "Brazil";
+		DataManager.Save();
+		Player.Start("Brazil_Track1");
+		for (int i = 0; i < 40 && Player.Find("Share") == null; i++)
+			Player.Wait(10);
+		Player.Wait(20);
+		int coins = int.Parse(Text("CoinsCount"));
+		int money = p.Money;
+		string post = Output(() => Player.Click("Share"));
+		Assert.Equal("", post);
+		Assert.Contains("posted: Hey, I just completed Track1 of Brazil in Race Mode. I finished in " + p.LastTrackPlace + " place and made the time ", post);
+		Assert.False(Player.Find("Share").GetComponent<BoxCollider>().enabled);
+		Assert.Equal("Success", Text("ShareText"));
+		int extra = Mathf.RoundToInt(coins * 0.15f);
+		Assert.Equal(money + extra, p.Money);
+		Assert.Contains("<Money>" + p.Money + "</Money>", PlayerPrefs.GetString("TW"));
+		Player.Wait(extra / 10f + 1);
+		Assert.Equal(coins + extra + "", Text("CoinsCount"));
 	}
 }

@@ -15,6 +15,8 @@ public class IRDSCarControllInput : MonoBehaviour
 	public float brakeDeceleration = 12f;
 	public float steerSpeed = 3f;
 	public float roadHalfWidth = 2.5f;
+	/// <summary>How fast a speed above the limit fades back to it, per second.</summary>
+	public float nitroFade = 0.1f;
 
 	internal bool carPilot;
 	internal float distance;
@@ -112,7 +114,7 @@ public class IRDSCarControllInput : MonoBehaviour
 			}
 			else
 			{
-				speed = Mathf.Max(topSpeedLimit, speed - dt);
+				speed = Mathf.Max(topSpeedLimit, speed - nitroFade * dt);
 			}
 		}
 		speed = Mathf.Max(0f, speed - (brakeInput + handBrakeInput) * brakeDeceleration * dt);

@@ -2,6 +2,6 @@
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour {
-	public Color color = new Color(1f, 1f, 1f);
+	public Color color = Color.white;
 	public Vector2 localSize;
 }

@@ -144,7 +144,8 @@ public static class GarageScene {
 		}
 	}
 
-	// Panels are named after their PanelSet fields, so `click levels/Next` and `click buttons/Next` tell the arrows apart.
+	// Panels are named after their PanelSet fields, so `click levels/Next` and `click buttons/Next`
+	// tell the track arrows from the car arrows.
 	static void BuildUI(LevelManager lm) {
 		LevelManager.ButtonSet b = lm.buttons;
 		LevelManager.PanelSet p = lm.panels;
@@ -194,8 +195,8 @@ public static class GarageScene {
 		p.raceDetails = SceneSetup.Child(p.race, "raceDetails");
 		l.modeTitle = Label(p.raceDetails, "Title");
 		l.modeDesc = Label(p.raceDetails, "Description");
-		l.modeCoins = Label(Texture(p.raceDetails, "CoinsReward").gameObject, "ModeCoins");
-		l.modeGems = Label(Texture(p.raceDetails, "GemsReward").gameObject, "ModeGems");
+		l.modeCoins = Label(Icon(p.raceDetails, "CoinsReward", lm.images.coins), "ModeCoins");
+		l.modeGems = Label(Icon(p.raceDetails, "GemsReward", lm.images.gems), "ModeGems");
 
 		p.carprops = SceneSetup.Child(ui, "carprops");
 		l.speed = StatRow(p.carprops, "Speed");
@@ -213,8 +214,8 @@ public static class GarageScene {
 		b.startRace = Button(p.buttons, "StartRace");
 		b.buyCar = Button(p.buttons, "BuyCar");
 		l.carBuy = Label(p.buttons, "Status");
-		l.priceCoins = Label(Texture(p.buttons, "CoinsPrice").gameObject, "PriceCoins");
-		l.priceGems = Label(Texture(p.buttons, "GemsPrice").gameObject, "PriceGems");
+		l.priceCoins = Label(Icon(p.buttons, "CoinsPrice", lm.images.coins), "PriceCoins");
+		l.priceGems = Label(Icon(p.buttons, "GemsPrice", lm.images.gems), "PriceGems");
 
 		p.config = SceneSetup.Child(ui, "config");
 		p.config.AddComponent<Animation>();
@@ -224,7 +225,9 @@ public static class GarageScene {
 		b.language = Button(group, "Language");
 		b.credits = Button(group, "Credits");
 		b.closeConfig = Button(p.config, "CloseConfig");
-		l.credits = Label(p.config, "CreditsText").gameObject;
+		UILabel credits = Label(p.config, "CreditsText");
+		credits.text = "Credits";
+		l.credits = credits.gameObject;
 		l.credits.AddComponent<BoxCollider>();
 
 		p.rate = SceneSetup.Child(ui, "rate");
@@ -249,6 +252,13 @@ public static class GarageScene {
 
 	static UITexture Texture(GameObject parent, string name) {
 		return SceneSetup.Child(parent, name).AddComponent<UITexture>();
+	}
+
+	// An icon that holds a value label.
+	static GameObject Icon(GameObject parent, string name, Texture icon) {
+		UITexture t = Texture(parent, name);
+		t.mainTexture = icon;
+		return t.gameObject;
 	}
 
 	// A stat row: eight bar sprites.

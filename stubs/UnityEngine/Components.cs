@@ -57,11 +57,12 @@ namespace UnityEngine
 		public bool loop;
 		public float volume = 1f;
 		internal bool playing;
+		internal List<AudioClip> oneShots = new List<AudioClip>();
 
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = clip != null; }
 		public void Stop() { playing = false; }
-		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
 	}
 
 	public static partial class AudioListener

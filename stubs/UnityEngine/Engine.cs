@@ -235,6 +235,7 @@ namespace UnityEngine
 			if (obj.destroyed) return;
 			GameObject go = obj as GameObject;
 			if (go != null) {
+				Disable(go);
 				foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
 				foreach (Component c in go.components.ToArray()) DestroyNow(c);
 				go.destroyed = true;
@@ -251,6 +252,15 @@ namespace UnityEngine
 			}
 			comp.destroyed = true;
 			comp.gameObject.components.Remove(comp);
+		}
+
+		// Every behaviour of the tree gets OnDisable before any of them is destroyed.
+		static void Disable(GameObject go) {
+			foreach (Component c in go.components.ToArray()) {
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb != null && mb.onEnabled) { mb.onEnabled = false; Call(mb, "OnDisable"); }
+			}
+			foreach (Transform child in go.transform.children.ToArray()) Disable(child.gameObject);
 		}
 
 		// Replaces the scene: objects kept with DontDestroyOnLoad stay unless everything goes.

@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Game.Tests")]
+
 namespace UnityEngine
 {
 	public static class Player
@@ -27,11 +29,12 @@ namespace UnityEngine
 			}
 		}
 
-		// Wipes the world, kept objects too, and loads the scene.
+		// Wipes the world, kept objects too, loads the scene and runs its first frame.
 		public static void Start(string scene) {
 			Engine.Reset();
 			Errors.Clear();
 			Engine.LoadScene(scene, true);
+			Engine.Frame();
 		}
 
 		public static bool Run(string line) {
@@ -131,6 +134,8 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.Ordered()) {
 				StringBuilder parts = new StringBuilder();
 				foreach (Component c in go.components) {
+					Behaviour shown = c as Behaviour;
+					if (shown != null && !shown.enabled) continue;
 					if (c is UILabel) parts.Append(" label \"").Append(((UILabel)c).text).Append('"');
 					else if (c is UISprite) parts.Append(" sprite ").Append(((UISprite)c).spriteName).Append(" fill ").Append(((UISprite)c).fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 					else if (c is UITexture) parts.Append(" texture ").Append(((UITexture)c).mainTexture == null ? "none" : ((UITexture)c).mainTexture.name);
