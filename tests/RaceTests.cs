@@ -284,9 +284,13 @@ public class RaceTests
 		Assert.Equal(0f, collected / 1.2f - Mathf.Round(collected / 1.2f), 3);
 		Assert.Equal(collected / 40f, Fill("CoinsLoader"), 3);
 		Transform coins = GameObject.Find("Obstacles").transform;
-		Assert.True(Until(() => Text("Laps") == "2/3", 20f));
-		Player.Frame();
-		foreach (Transform c in coins) Assert.True(c.gameObject.activeSelf);
+		Func<int> taken = () => new List<Transform>(coins.GetComponentsInChildren<Transform>(true)).FindAll(c => !c.gameObject.activeSelf).Count;
+		IRDSCarControllerAI ai = Car(true).GetComponent<IRDSCarControllerAI>();
+		Assert.True(Until(() => ai.GetLapCompletionPercentage() > 0.97f, 20f));
+		int before = taken();
+		Assert.True(before > 10);
+		Assert.True(Until(() => Text("Laps") == "2/3", 2f));
+		Assert.True(taken() < before - 10);
 		Assert.True(Until(() => GameManager.Progress.CollectedCoins >= 40f, 40f));
 		Player.Frame();
 		Assert.NotNull(Player.Find("Palomita"));

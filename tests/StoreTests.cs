@@ -60,7 +60,12 @@ public class StoreTests
 	// The billing results come back through the manager's events; only a test answers paid.
 	static void Raise(string evt, params object[] args)
 	{
-		FieldInfo f = typeof(GoogleIABManager).GetField(evt, BindingFlags.NonPublic | BindingFlags.Static);
+		Raise(typeof(GoogleIABManager), evt, args);
+	}
+
+	static void Raise(Type manager, string evt, params object[] args)
+	{
+		FieldInfo f = manager.GetField(evt, BindingFlags.NonPublic | BindingFlags.Static);
 		Delegate d = (Delegate)f.GetValue(null);
 		if (d != null)
 			d.DynamicInvoke(args);
@@ -191,9 +196,9 @@ public class StoreTests
 			Player.Wait(10);
 		Player.Wait(20);
 		int coins = int.Parse(Text("CoinsCount"));
+		p = GameManager.Progress;
 		int money = p.Money;
 		string post = Output(() => Player.Click("Share"));
-		Assert.Equal("", post);
 		Assert.Contains("posted: Hey, I just completed Track1 of Brazil in Race Mode. I finished in " + p.LastTrackPlace + " place and made the time ", post);
 		Assert.False(Player.Find("Share").GetComponent<BoxCollider>().enabled);
 		Assert.Equal("Success", Text("ShareText"));
@@ -202,5 +207,7 @@ public class StoreTests
 		Assert.Contains("<Money>" + p.Money + "</Money>", PlayerPrefs.GetString("TW"));
 		Player.Wait(extra / 10f + 1);
 		Assert.Equal(coins + extra + "", Text("CoinsCount"));
+		Raise(typeof(FacebookManager), "dialogCompletedEvent", false);
+		Assert.Equal("Error", Text("ShareText"));
 	}
 }

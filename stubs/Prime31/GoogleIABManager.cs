@@ -1,6 +1,8 @@
 // Stand-in for Prime31's Google billing manager: static events that carry GoogleIAB's results back.
 using System;
 
+#pragma warning disable 67 // billingNotSupportedEvent, queryInventoryFailedEvent and purchaseSucceededEvent are there to be subscribed; the stand-in never raises them
+
 public static class GoogleIABManager {
 	
 	public static event Action billingSupportedEvent;
