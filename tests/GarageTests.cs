@@ -481,9 +481,14 @@ public class GarageTests
 		Assert.Same(shot, Player.Find("OneShot"));
 		Assert.Equal(0.3f, shot.GetComponent<AudioSource>().volume);
 
+		AudioManager.Play2D("Click");
+		Assert.Equal("click", music.oneShots[music.oneShots.Count - 1].name);
+		int played = music.oneShots.Count;
 		P.SfxOnOff = false;
 		Player.Frame();
 		Assert.Equal(0f, AudioListener.volume);
+		AudioManager.Play2D("Click");
+		Assert.Equal(played, music.oneShots.Count);
 		Assert.Empty(Player.Errors);
 	}
 
