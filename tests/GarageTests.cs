@@ -66,15 +66,6 @@ public class GarageTests
 		return (IRDSLevelLoadVariables)UnityEngine.Object.FindObjectOfType(typeof(IRDSLevelLoadVariables));
 	}
 
-	static GameProgress Saved()
-	{
-		GameProgress live = GameManager.Progress;
-		DataManager.Load();
-		GameProgress saved = GameManager.Progress;
-		GameManager.Progress = live;
-		return saved;
-	}
-
 	static string Output(Action act)
 	{
 		TextWriter old = Console.Out;
@@ -152,8 +143,8 @@ public class GarageTests
 
 		Player.Click("CloseConfig");
 		Assert.NotNull(Player.Find("start"));
-		Assert.False(Saved().SfxOnOff);
-		Assert.Equal(ControlTypes.Accelerometer, Saved().ControlType);
+		Assert.False(TestWorld.Saved().SfxOnOff);
+		Assert.Equal(ControlTypes.Accelerometer, TestWorld.Saved().ControlType);
 		Assert.Empty(Player.Errors);
 	}
 
@@ -171,7 +162,7 @@ public class GarageTests
 		Assert.NotNull(Player.Find("start"));
 		Assert.Equal(-9999, P.RateTime);
 		// Close ran inside Rate and saved its -5 before Rate's own value.
-		Assert.Equal(-5, Saved().RateTime);
+		Assert.Equal(-5, TestWorld.Saved().RateTime);
 	}
 
 	[Fact]
@@ -183,7 +174,7 @@ public class GarageTests
 		Player.Wait(2);
 		Assert.Equal("Brazil_Track1", Application.loadedLevelName);
 		Assert.Equal(RaceModes.Tutorial, P.RaceMode);
-		Assert.Equal("Brazil", Saved().Country);
+		Assert.Equal("Brazil", TestWorld.Saved().Country);
 		IRDSLevelLoadVariables s = Settings();
 		Assert.Equal("Mustang", s.selectedCar);
 		Assert.Equal("Cars/Sport", s.carsFolders[0]);
@@ -286,7 +277,7 @@ public class GarageTests
 		Assert.Equal(10, P.Gems);
 		Assert.Equal(CarState.Purchased, P.Cars[1].CarState);
 		Assert.Equal(1, P.SelectedCarId);
-		Assert.Equal(1, Saved().SelectedCarId);
+		Assert.Equal(1, TestWorld.Saved().SelectedCarId);
 		Assert.NotNull(Player.Find("CarLight"));
 		Assert.NotNull(Player.Find("UpgradeEffect"));
 		Player.Wait(1.1f);
@@ -358,7 +349,7 @@ public class GarageTests
 		Assert.Equal(1, P.Cars[0].NextUpgradeId["TopSpeed"]);
 		Assert.Equal("barra_nar", Player.Find("Speed/Bar1").GetComponent<UISprite>().spriteName);
 		Assert.Equal("120", Text("SpeedUpgrade/Price"));
-		Assert.Equal(900, Saved().Money);
+		Assert.Equal(900, TestWorld.Saved().Money);
 
 		// Too little money: the click changes nothing.
 		P.Money = 50;
@@ -398,7 +389,7 @@ public class GarageTests
 		Assert.Equal(1, P.OpponentCarId);
 		Assert.Equal("Mustang", s.selectedCar);
 		Assert.Equal("Cars/Sport", s.carsFolders[0]);
-		Assert.Equal(RaceModes.OneVsOne, Saved().RaceMode);
+		Assert.Equal(RaceModes.OneVsOne, TestWorld.Saved().RaceMode);
 		Assert.NotNull(Player.Find("Loader"));
 		Assert.Null(Player.Find("UI Root"));
 		Player.Wait(1.5f);

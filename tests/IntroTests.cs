@@ -4,22 +4,13 @@ using Xunit;
 [Collection("World")]
 public class IntroTests
 {
-	static GameProgress Saved() {
-		GameProgress now = GameManager.Progress;
-		GameManager.Progress = new GameProgress();
-		DataManager.Load();
-		GameProgress saved = GameManager.Progress;
-		GameManager.Progress = now;
-		return saved;
-	}
-
 	[Fact]
 	public void FirstLaunchBuildsAndSavesTheDefaultProgress() {
 		TestWorld.Fresh();
 		Player.Start("[0]Intro");
 		Assert.Contains("<GameProgress", PlayerPrefs.GetString("TW"));
 		Assert.Equal(0.058f, PlayerPrefs.GetFloat("BuildVersion"));
-		GameProgress saved = Saved();
+		GameProgress saved = TestWorld.Saved();
 		Assert.Equal(16, saved.Levels.Count);
 		Assert.Equal(4, saved.Levels[0].TrackProps["Brazil_Track1"].Count);
 		Assert.Equal(new[] { true, false, false, false }, saved.Countries.ConvertAll(c => c.CountryUnlock).ToArray());
@@ -46,14 +37,14 @@ public class IntroTests
 		DataManager.Save();
 		GameManager.Progress = new GameProgress();
 		Player.Start("[0]Intro");
-		Assert.Equal(1000, Saved().Money);
+		Assert.Equal(1000, TestWorld.Saved().Money);
 
 		GameManager.Progress.FirstPlay = false;
 		GameManager.Progress.Money = 5000;
 		DataManager.Save();
 		PlayerPrefs.SetFloat("BuildVersion", 0.057f);
 		Player.Start("[0]Intro");
-		Assert.Equal(1000, Saved().Money);
+		Assert.Equal(1000, TestWorld.Saved().Money);
 		Assert.Equal(0.058f, PlayerPrefs.GetFloat("BuildVersion"));
 	}
 
@@ -71,7 +62,7 @@ public class IntroTests
 		setup.money = 1000;
 		setup.DeleteData = true;
 		go.SetActive(true);
-		Assert.Equal(1000, Saved().Money);
+		Assert.Equal(1000, TestWorld.Saved().Money);
 	}
 
 	[Fact]
@@ -84,7 +75,7 @@ public class IntroTests
 		Player.Wait(1f);
 		Assert.Equal("[1]Garage", Application.loadedLevelName);
 		Assert.Equal(1, QualitySettings.GetQualityLevel());
-		Assert.Equal(string.Empty, Saved().Country);
+		Assert.Equal(string.Empty, TestWorld.Saved().Country);
 	}
 
 	[Fact]
@@ -95,7 +86,7 @@ public class IntroTests
 		GameManager.Progress.Cars[3].CarProps["Nitro"] = 1.2f;
 		GameManager.Progress.Cars[3].NextUpgradeId["Nitro"] = 2;
 		DataManager.Save();
-		GameProgress saved = Saved();
+		GameProgress saved = TestWorld.Saved();
 		Assert.Equal(41.5f, saved.Levels[0].TrackProps["Brazil_Track1"][1].RecordTime);
 		Assert.Equal(RaceModes.Obstacles, saved.Levels[0].TrackProps["Brazil_Track1"][1].RaceModeName);
 		Assert.Equal(1.2f, saved.Cars[3].CarProps["Nitro"]);

@@ -19,4 +19,14 @@ public static class TestWorld
 		PlayerPrefs.DeleteAll();
 		GameManager.Progress = new GameProgress();
 	}
+
+	// The progress as it is saved, read without touching the live one.
+	public static GameProgress Saved() {
+		GameProgress now = GameManager.Progress;
+		GameManager.Progress = new GameProgress();
+		DataManager.Load();
+		GameProgress saved = GameManager.Progress;
+		GameManager.Progress = now;
+		return saved;
+	}
 }

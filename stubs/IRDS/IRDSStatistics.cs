@@ -24,7 +24,6 @@ public class IRDSStatistics : MonoBehaviour
 	static Vector3[] loop = new Vector3[0];
 	static float[] along = new float[0];
 	static float loopLength = 1f;
-	bool miniMapsActive;
 
 	public static int GetTotalLaps()
 	{
@@ -41,9 +40,9 @@ public class IRDSStatistics : MonoBehaviour
 		return canRace;
 	}
 
+	/// <summary>The package's own minimaps are not drawn here.</summary>
 	public void SetMiniMapsActive(bool flag)
 	{
-		miniMapsActive = flag;
 	}
 
 	public List<IRDSCarControllerAI> GetAllDriversList()
