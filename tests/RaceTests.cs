@@ -23,15 +23,6 @@ public class RaceTests
 		Player.Start(scene);
 	}
 
-	static GameProgress Saved() {
-		GameProgress now = GameManager.Progress;
-		GameManager.Progress = new GameProgress();
-		DataManager.Load();
-		GameProgress saved = GameManager.Progress;
-		GameManager.Progress = now;
-		return saved;
-	}
-
 	static RaceMode Props(GameProgress p, RaceModes mode, int track = 0) {
 		Level level = p.Levels[track];
 		foreach (List<RaceMode> modes in level.TrackProps.Values) {
@@ -295,7 +286,7 @@ public class RaceTests
 		Player.Frame();
 		Assert.NotNull(Player.Find("Palomita"));
 		Assert.True(Until(Finished, 60f));
-		Assert.True(Saved().Levels[0].TrackProps["Brazil_Track1"][2].ChallengeComplete);
+		Assert.True(TestWorld.Saved().Levels[0].TrackProps["Brazil_Track1"][2].ChallengeComplete);
 	}
 
 	// Job 24: the timer sprite empties with TimeLimit (ExtraTime adds 10%); at zero the icon turns
@@ -316,7 +307,7 @@ public class RaceTests
 		Assert.True(Car(true).GetComponent<IRDSCarControllerAI>().GetEndRace());
 		Assert.True(Until(Finished, 30f));
 		Assert.Null(Player.Find("Place"));
-		Assert.Equal(1000, Saved().Money);
+		Assert.Equal(1000, TestWorld.Saved().Money);
 		Assert.Equal(Localization.Get("Menu"), Text("NextText"));
 	}
 
@@ -337,7 +328,7 @@ public class RaceTests
 		Player.Click("SFX");
 		Assert.False(GameManager.Progress.SfxOnOff);
 		Player.Click("Resume");
-		Assert.Equal(ControlTypes.Accelerometer, Saved().ControlType);
+		Assert.Equal(ControlTypes.Accelerometer, TestWorld.Saved().ControlType);
 		Assert.Equal("3", Text("CountdownText"));
 		Player.Wait(1.5f);
 		Assert.Equal("2", Text("CountdownText"));
@@ -375,7 +366,7 @@ public class RaceTests
 		Assert.InRange(total, 40f, 50f);
 		Assert.Equal("2nd", GameManager.Progress.LastTrackPlace);
 		Assert.True(Spawned("Fireworks_green"));
-		GameProgress saved = Saved();
+		GameProgress saved = TestWorld.Saved();
 		int coins = Mathf.Clamp(Mathf.FloorToInt(130 * 40f / total), 30, 130);
 		Assert.Equal(1000 + coins, saved.Money);
 		Assert.Equal(22, saved.Gems);
@@ -418,7 +409,7 @@ public class RaceTests
 			if (i == 1) Assert.Equal((ratio - 0.9f) * 10f, star3.GetComponent<TweenScale>().to.x, 3);
 			if (i == 2) { Assert.Null(star2); Assert.Null(star3); }
 			Assert.NotNull(Player.Find("Star1"));
-			Assert.True(Props(Saved(), RaceModes.Obstacles).RecordTime < 99f);
+			Assert.True(Props(TestWorld.Saved(), RaceModes.Obstacles).RecordTime < 99f);
 		}
 	}
 
@@ -428,7 +419,7 @@ public class RaceTests
 		StartRace(RaceModes.OneVsOne);
 		Assert.True(Until(Finished, 90f));
 		Assert.Equal("2nd", GameManager.Progress.LastTrackPlace);
-		GameProgress saved = Saved();
+		GameProgress saved = TestWorld.Saved();
 		Assert.Equal(1050, saved.Money);
 		Assert.Equal(20, saved.Gems);
 		Assert.False(Props(saved, RaceModes.OneVsOne).ChallengeComplete);
@@ -449,7 +440,7 @@ public class RaceTests
 		}, "Brazil_Track4", 3);
 		Assert.True(Until(Finished, 90f));
 		Assert.Equal("1st", GameManager.Progress.LastTrackPlace);
-		GameProgress saved = Saved();
+		GameProgress saved = TestWorld.Saved();
 		Assert.True(saved.Countries[1].CountryUnlock);
 		Assert.Equal("Japan", saved.Country);
 		Assert.Equal(4, saved.CountryId);
@@ -486,7 +477,7 @@ public class RaceTests
 		Assert.NotNull(Player.Find("NitroHint"));
 		Assert.Null(Player.Find("SteerHint"));
 		Assert.True(Until(Finished, 60f));
-		GameProgress saved = Saved();
+		GameProgress saved = TestWorld.Saved();
 		Assert.Equal(1100, saved.Money);
 		Assert.False(saved.FirstPlay);
 	}
