@@ -117,7 +117,7 @@ namespace UnityEngine
 		}
 
 		static bool Serialized(FieldInfo f) {
-			if (f.IsStatic || f.IsNotSerialized || f.IsInitOnly) return false;
+			if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
 			if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
 			return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
 		}
