@@ -8,13 +8,6 @@ public static class GarageScene {
 	static readonly string[] countries = { "Brazil", "Japan", "Canada", "Arabia" };
 	// Each country sits on the globe at this turn about y; its LevelInfo angles turn it back to face the camera.
 	static readonly float[] longitudes = { 0f, 90f, 180f, 270f };
-	static readonly string[] cars = {
-		"Mustang", "Camaro", "FordGT", "Viper", "R8",
-		"Sagaris", "Italia", "Mclaren", "Aventador", "Spyder",
-		"Alfa", "Maserati", "Bentley", "One77", "SLR",
-		"Evora", "Huayra", "Agera", "Veyron", "Zonda",
-		"Jaguar", "Cobra", "250GTO", "Corvette", "300SL"
-	};
 	static readonly string[] modes = { "Race", "Obstacles", "Coins", "OneVsOne" };
 	static readonly string[] languageNames = { "English", "Spanish", "Portuguese", "Russian" };
 	const int countryLayer = 8;
@@ -130,8 +123,8 @@ public static class GarageScene {
 			lm.languages.Add(le);
 		}
 		lm.carObjs = new List<GameObject>();
-		for (int i = 0; i < cars.Length; i++) {
-			GameObject car = SceneSetup.Prefab(cars[i]);
+		for (int i = 0; i < SceneSetup.Cars.Length; i++) {
+			GameObject car = SceneSetup.Prefab(SceneSetup.Cars[i]);
 			car.AddComponent<BoxCollider>();
 			CarProps cp = car.AddComponent<CarProps>();
 			cp.price = 1000 * (i + 1);

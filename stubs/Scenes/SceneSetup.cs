@@ -6,6 +6,15 @@ using UnityEngine;
 
 public static class SceneSetup
 {
+	// The car prefabs' names, as GameSetup names the cars, five of each CarType in order.
+	public static readonly string[] Cars = {
+		"Mustang", "Camaro", "FordGT", "Viper", "R8",
+		"Sagaris", "Italia", "Mclaren", "Aventador", "Spyder",
+		"Alfa", "Maserati", "Bentley", "One77", "SLR",
+		"Evora", "Huayra", "Agera", "Veyron", "Zonda",
+		"Jaguar", "Cobra", "250GTO", "Corvette", "300SL"
+	};
+
 	public static GameObject Prefab(string name) {
 		GameObject go = new GameObject(name);
 		go.isPrefab = true;

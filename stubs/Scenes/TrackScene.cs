@@ -6,13 +6,6 @@ using System.Reflection;
 using UnityEngine;
 
 public static class TrackScene {
-	static readonly string[] cars = {
-		"Mustang", "Camaro", "FordGT", "Viper", "R8",
-		"Sagaris", "Italia", "Mclaren", "Aventador", "Spyder",
-		"Alfa", "Maserati", "Bentley", "One77", "SLR",
-		"Evora", "Huayra", "Agera", "Veyron", "Zonda",
-		"Jaguar", "Cobra", "250GTO", "Corvette", "300SL"
-	};
 	static readonly string[] carTypes = { "Sport", "SS", "GT", "Formula", "Classic" };
 	// Top speed of each car type; a Mustang runs the three laps in about 45 s.
 	static readonly float[] topSpeeds = { 15f, 16f, 17f, 18f, 15.5f };
@@ -36,7 +29,7 @@ public static class TrackScene {
 		}
 
 		GameObject race = new GameObject("RaceManager");
-		race.AddComponent<IRDSStatistics>().carNames = cars;
+		race.AddComponent<IRDSStatistics>().carNames = SceneSetup.Cars;
 		race.AddComponent<IRDSInitialCounter>();
 		new GameObject("InitialCounting").AddComponent<GUIText>();
 
@@ -119,8 +112,8 @@ public static class TrackScene {
 		SceneSetup.Register("Obstacle", obstacle);
 		SceneSetup.Register("CoinCollider", Coin("CoinCollider", "obstacle"));
 		SceneSetup.Register("Coin", Coin("Coin", "obstacle2"));
-		for (int i = 0; i < cars.Length; i++) {
-			SceneSetup.Register("Cars/" + carTypes[i / 5] + "/" + cars[i], CarPrefab(cars[i], topSpeeds[i / 5]));
+		for (int i = 0; i < SceneSetup.Cars.Length; i++) {
+			SceneSetup.Register("Cars/" + carTypes[i / 5] + "/" + SceneSetup.Cars[i], CarPrefab(SceneSetup.Cars[i], topSpeeds[i / 5]));
 		}
 	}
 
