@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -15,10 +14,7 @@ public class GarageTests
 	// started again, as a later session would find it.
 	static void Garage(Action<GameProgress> change = null)
 	{
-		TestWorld.Fresh();
-		Player.Start("[0]Intro");
-		Player.Wait(6);
-		Assert.Equal("[1]Garage", Application.loadedLevelName);
+		TestWorld.Garage();
 		if (change != null) {
 			change(P);
 			DataManager.Save();
@@ -50,7 +46,6 @@ public class GarageTests
 		Player.Wait(3.5f);
 	}
 
-	static string Text(string name) { return Player.Find(name).GetComponent<UILabel>().text; }
 	static string Tex(string name) { return Player.Find(name).GetComponent<UITexture>().mainTexture.name; }
 	static bool Clickable(string name) { return Player.Find(name).GetComponent<BoxCollider>().enabled; }
 
@@ -64,15 +59,6 @@ public class GarageTests
 	static IRDSLevelLoadVariables Settings()
 	{
 		return (IRDSLevelLoadVariables)UnityEngine.Object.FindObjectOfType(typeof(IRDSLevelLoadVariables));
-	}
-
-	static string Output(Action act)
-	{
-		TextWriter old = Console.Out;
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try { act(); } finally { Console.SetOut(old); }
-		return w.ToString();
 	}
 
 	static bool Near(Vector3 a, Vector3 b) { return (a - b).magnitude < 0.01f; }
@@ -100,7 +86,7 @@ public class GarageTests
 		Player.Wait(1.5f);
 		Assert.Null(Player.Find("start"));
 		Assert.NotNull(Player.Find("Globe"));
-		Assert.Equal("Brazil", Text("levels/Country"));
+		Assert.Equal("Brazil", TestWorld.Text("levels/Country"));
 		Assert.Equal("Brazil_Track1", Tex("levels/TrackIcon"));
 		Assert.Empty(Player.Errors);
 	}
@@ -156,7 +142,7 @@ public class GarageTests
 		Player.Wait(0.6f);
 		Assert.NotNull(Player.Find("rate"));
 		Assert.Null(Player.Find("start"));
-		string printed = Output(() => Player.Click("Rate"));
+		string printed = TestWorld.Output(() => Player.Click("Rate"));
 		Assert.Contains("market://details?id=", printed);
 		Assert.Null(Player.Find("rate"));
 		Assert.NotNull(Player.Find("start"));
@@ -201,7 +187,7 @@ public class GarageTests
 		Assert.NotNull(Player.Find("options"));
 		Assert.Null(Player.Find("levels"));
 		Player.Wait(1.1f);
-		Assert.Equal("Brazil", Text("levels/Country"));
+		Assert.Equal("Brazil", TestWorld.Text("levels/Country"));
 
 		Transform globe = Player.Find("Globe").transform;
 		Player.Drag("Globe", 2, 0);
@@ -243,13 +229,13 @@ public class GarageTests
 
 		Player.Click("OneVsOne");
 		Assert.Equal(RaceModes.OneVsOne, P.RaceMode);
-		Assert.Equal(Localization.Get("OneVsOne"), Text("Title"));
-		Assert.Equal(Localization.Get("OneVsOne_Desc"), Text("Description"));
-		Assert.NotEqual("OneVsOne_Desc", Text("Description"));
-		Assert.Equal("150", Text("ModeCoins"));
+		Assert.Equal(Localization.Get("OneVsOne"), TestWorld.Text("Title"));
+		Assert.Equal(Localization.Get("OneVsOne_Desc"), TestWorld.Text("Description"));
+		Assert.NotEqual("OneVsOne_Desc", TestWorld.Text("Description"));
+		Assert.Equal("150", TestWorld.Text("ModeCoins"));
 		Assert.Equal("palomita", Tex("GemsReward"));
 		Player.Click("Race");
-		Assert.Equal("2", Text("ModeGems"));
+		Assert.Equal("2", TestWorld.Text("ModeGems"));
 		Assert.Equal("gems", Tex("GemsReward"));
 
 		Player.Click("LevelSelect");
@@ -265,14 +251,14 @@ public class GarageTests
 	{
 		CarStage();
 		Assert.Null(Player.Find("buttons/Prev"));
-		Assert.Equal(Localization.Get("Selected"), Text("Status"));
+		Assert.Equal(Localization.Get("Selected"), TestWorld.Text("Status"));
 		Assert.Null(Player.Find("BuyCar"));
 
 		// Car 1 is locked and cheap enough in gems.
 		Player.Click("buttons/Next");
 		Assert.Null(Player.Find("CarLight"));
-		Assert.Equal(Localization.Get("Early Unlock"), Text("Status"));
-		Assert.Equal("10", Text("PriceGems"));
+		Assert.Equal(Localization.Get("Early Unlock"), TestWorld.Text("Status"));
+		Assert.Equal("10", TestWorld.Text("PriceGems"));
 		Player.Click("BuyCar");
 		Assert.Equal(10, P.Gems);
 		Assert.Equal(CarState.Purchased, P.Cars[1].CarState);
@@ -286,15 +272,15 @@ public class GarageTests
 		// Car 2 unlocked: bought with coins.
 		P.Cars[2].CarState = CarState.Unlocked;
 		Player.Click("buttons/Next");
-		Assert.Equal(Localization.Get("Buy"), Text("Status"));
-		Assert.Equal("250", Text("PriceCoins"));
+		Assert.Equal(Localization.Get("Buy"), TestWorld.Text("Status"));
+		Assert.Equal("250", TestWorld.Text("PriceCoins"));
 		Player.Click("BuyCar");
 		Assert.Equal(750, P.Money);
 		Assert.Equal(2, P.SelectedCarId);
 
 		// An owned car is just selected.
 		Player.Click("buttons/Prev");
-		Assert.Equal(Localization.Get("Owned"), Text("Status"));
+		Assert.Equal(Localization.Get("Owned"), TestWorld.Text("Status"));
 		Player.Click("BuyCar");
 		Assert.Equal(1, P.SelectedCarId);
 		Assert.Equal(750, P.Money);
@@ -321,15 +307,15 @@ public class GarageTests
 		P.Money = 100;
 		P.Gems = 5;
 		Player.Click("buttons/Next");
-		Assert.Equal(Localization.Get("Owned"), Text("Status"));
+		Assert.Equal(Localization.Get("Owned"), TestWorld.Text("Status"));
 		Assert.True(Clickable("BuyCar"));
 		Player.Click("buttons/Next");
-		Assert.Equal(Localization.Get("Buy"), Text("Status"));
+		Assert.Equal(Localization.Get("Buy"), TestWorld.Text("Status"));
 		Assert.Equal("buttonGris", Tex("BuyCar"));
 		Assert.False(Clickable("BuyCar"));
 		Player.Click("buttons/Next");
-		Assert.Equal(Localization.Get("Locked"), Text("Status"));
-		Assert.Equal("12", Text("PriceGems"));
+		Assert.Equal(Localization.Get("Locked"), TestWorld.Text("Status"));
+		Assert.Equal("12", TestWorld.Text("PriceGems"));
 		Assert.False(Clickable("BuyCar"));
 		Assert.Null(Player.Find("PriceCoins"));
 		Assert.Empty(Player.Errors);
@@ -339,22 +325,22 @@ public class GarageTests
 	public void UpgradeConfirmsThenPaysAndRedrawsBars()
 	{
 		CarStage();
-		Assert.Equal("100", Text("SpeedUpgrade/Price"));
+		Assert.Equal("100", TestWorld.Text("SpeedUpgrade/Price"));
 		Player.Click("SpeedUpgrade");
-		Assert.Equal("OK", Text("SpeedUpgrade/Price"));
+		Assert.Equal("OK", TestWorld.Text("SpeedUpgrade/Price"));
 		Assert.Equal("palomita", Tex("SpeedUpgrade/Icon"));
 		Assert.Equal(1000, P.Money);
 		Player.Click("SpeedUpgrade");
 		Assert.Equal(900, P.Money);
 		Assert.Equal(1, P.Cars[0].NextUpgradeId["TopSpeed"]);
 		Assert.Equal("barra_nar", Player.Find("Speed/Bar1").GetComponent<UISprite>().spriteName);
-		Assert.Equal("120", Text("SpeedUpgrade/Price"));
+		Assert.Equal("120", TestWorld.Text("SpeedUpgrade/Price"));
 		Assert.Equal(900, TestWorld.Saved().Money);
 
 		// Too little money: the click changes nothing.
 		P.Money = 50;
 		Player.Click("AccelerationUpgrade");
-		Assert.Equal("130", Text("AccelerationUpgrade/Price"));
+		Assert.Equal("130", TestWorld.Text("AccelerationUpgrade/Price"));
 		Assert.Equal(0, P.Cars[0].NextUpgradeId["Acceleration"]);
 		Assert.Empty(Player.Errors);
 	}

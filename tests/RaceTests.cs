@@ -45,11 +45,6 @@ public class RaceTests
 		return null;
 	}
 
-	static string Text(string name) {
-		GameObject go = Player.Find(name);
-		return go == null ? null : go.GetComponent<UILabel>().text;
-	}
-
 	static float Fill(string name) {
 		return Player.Find(name).GetComponent<UISprite>().fillAmount;
 	}
@@ -111,7 +106,7 @@ public class RaceTests
 		float timer = gui.raceStartTimer;
 		Player.Click("1stPlace");
 		Assert.Equal(2, GameManager.Progress.Gems);
-		Assert.Equal("2", Text("BoostGems"));
+		Assert.Equal("2", TestWorld.Text("BoostGems"));
 		Assert.InRange(gui.raceStartTimer, timer + 2.9f, timer + 3f);
 		Assert.Equal("boost1Verde", Player.Find("1stPlace").GetComponent<UITexture>().mainTexture.name);
 		Assert.False(Player.Find("xNitro").GetComponent<Collider>().enabled);
@@ -124,7 +119,7 @@ public class RaceTests
 		Assert.Null(Player.Find("Boosts"));
 		Assert.False(Camera.main.GetComponent<IRDSCarCamera>().forceFreeCamera);
 		Player.Wait(5f);
-		Assert.Equal("1/4", Text("Position"));
+		Assert.Equal("1/4", TestWorld.Text("Position"));
 	}
 
 	// Job 19: without boosts the race starts at 3 s; "3", "2", "1" in their colours, then the HUD of
@@ -164,19 +159,19 @@ public class RaceTests
 		Player.Frame();
 		Assert.True(carCamera.forceFreeCamera);
 		Player.Wait(20f);
-		Assert.Matches("^[1-4]/4$", Text("Position"));
-		Assert.Equal("216 KMH", Text("Speed"));
-		Assert.Equal("1/3", Text("Laps"));
-		string lapTime = Text("LapTime");
+		Assert.Matches("^[1-4]/4$", TestWorld.Text("Position"));
+		Assert.Equal("216 KMH", TestWorld.Text("Speed"));
+		Assert.Equal("1/3", TestWorld.Text("Laps"));
+		string lapTime = TestWorld.Text("LapTime");
 		Player.Wait(0.5f);
-		Assert.NotEqual(lapTime, Text("LapTime"));
+		Assert.NotEqual(lapTime, TestWorld.Text("LapTime"));
 		IRDSCarControllInput car = Car(true);
 		float completion = car.GetComponent<IRDSCarControllerAI>().GetLapCompletionPercentage();
 		Assert.Equal(280f * completion - 140f, Player.Find("PlayerMarker").transform.localPosition.x, 0);
 		Assert.Equal(10f, carCamera.distanceSides.y, 2);
 		Assert.InRange(Vector3.Distance(Camera.main.transform.position, car.transform.position), 5f, 15f);
 		Player.Wait(15f);
-		Assert.Equal("2/3", Text("Laps"));
+		Assert.Equal("2/3", TestWorld.Text("Laps"));
 	}
 
 	// Job 21: the gauge refills at nitroReloadSpeed; a click empties it only when full, and the
@@ -280,7 +275,7 @@ public class RaceTests
 		Assert.True(Until(() => ai.GetLapCompletionPercentage() > 0.97f, 20f));
 		int before = taken();
 		Assert.True(before > 10);
-		Assert.True(Until(() => Text("Laps") == "2/3", 2f));
+		Assert.True(Until(() => TestWorld.Text("Laps") == "2/3", 2f));
 		Assert.True(taken() < before - 10);
 		Assert.True(Until(() => GameManager.Progress.CollectedCoins >= 40f, 40f));
 		Player.Frame();
@@ -308,7 +303,7 @@ public class RaceTests
 		Assert.True(Until(Finished, 30f));
 		Assert.Null(Player.Find("Place"));
 		Assert.Equal(1000, TestWorld.Saved().Money);
-		Assert.Equal(Localization.Get("Menu"), Text("NextText"));
+		Assert.Equal(Localization.Get("Menu"), TestWorld.Text("NextText"));
 	}
 
 	// Job 25: pause (button or Escape) freezes the race and syncs the toggles; Resume counts 3-2-1 in
@@ -329,9 +324,9 @@ public class RaceTests
 		Assert.False(GameManager.Progress.SfxOnOff);
 		Player.Click("Resume");
 		Assert.Equal(ControlTypes.Accelerometer, TestWorld.Saved().ControlType);
-		Assert.Equal("3", Text("CountdownText"));
+		Assert.Equal("3", TestWorld.Text("CountdownText"));
 		Player.Wait(1.5f);
-		Assert.Equal("2", Text("CountdownText"));
+		Assert.Equal("2", TestWorld.Text("CountdownText"));
 		Assert.Equal(0f, Time.timeScale);
 		Player.Wait(2.6f);
 		Assert.Equal(1f, Time.timeScale);
@@ -374,18 +369,18 @@ public class RaceTests
 		Assert.True(Props(saved, RaceModes.Obstacles).ChallengeUnlock);
 		Assert.Equal(total, Props(saved, RaceModes.Race).RecordTime, 3);
 		Assert.True(Until(() => Player.Find("CoinsCount") != null, 10f));
-		Assert.Equal(Localization.Get("Challenge"), Text("LoseWin"));
+		Assert.Equal(Localization.Get("Challenge"), TestWorld.Text("LoseWin"));
 		Assert.NotNull(Player.Find("Star1"));
 		Assert.Equal(40f / total - 0.8f, Player.Find("Star2").GetComponent<TweenScale>().to.x * 0.1f, 3);
 		Assert.Null(Player.Find("Star3"));
 		Player.Wait(0.5f);
 		Player.Tap("CoinsCount");
-		Assert.Equal(coins.ToString(), Text("CoinsCount"));
+		Assert.Equal(coins.ToString(), TestWorld.Text("CoinsCount"));
 		Assert.True(Until(Finished, 5f));
-		Assert.Equal("2", Text("GemsCount"));
+		Assert.Equal("2", TestWorld.Text("GemsCount"));
 		Assert.NotNull(Player.Find("ChallengeComplete"));
 		Assert.Null(Player.Find("NewTrack"));
-		Assert.Equal(Localization.Get("Next"), Text("NextText"));
+		Assert.Equal(Localization.Get("Next"), TestWorld.Text("NextText"));
 	}
 
 	// The star formula: 3 stars at or under BestTime, 2 and a part within 10% over it, 1 below 80%;
@@ -423,7 +418,7 @@ public class RaceTests
 		Assert.Equal(1050, saved.Money);
 		Assert.Equal(20, saved.Gems);
 		Assert.False(Props(saved, RaceModes.OneVsOne).ChallengeComplete);
-		Assert.Equal(Localization.Get("Luck"), Text("LoseWin"));
+		Assert.Equal(Localization.Get("Luck"), TestWorld.Text("LoseWin"));
 		Assert.False(Player.Find("Share").GetComponent<Collider>().enabled);
 		Assert.Null(Player.Find("Star1"));
 	}
@@ -449,7 +444,7 @@ public class RaceTests
 		Assert.Equal(CarState.Unlocked, saved.Cars[2].CarState);
 		Assert.Equal(CarState.Locked, saved.Cars[3].CarState);
 		Assert.NotNull(Player.Find("NewCountry"));
-		Assert.Equal(Localization.Get("Car2"), Text("NewCarText"));
+		Assert.Equal(Localization.Get("Car2"), TestWorld.Text("NewCarText"));
 	}
 
 	// Job 27: the tutorial race: no boosts, a 3 s start, the steering hint, nitro only 4 s after the
@@ -469,7 +464,7 @@ public class RaceTests
 		Player.Wait(3f);
 		Assert.NotNull(Player.Find("SteerHint"));
 		Assert.Null(Player.Find("Nitro"));
-		Assert.True(Until(() => Text("Laps") == "2/3", 20f));
+		Assert.True(Until(() => TestWorld.Text("Laps") == "2/3", 20f));
 		Player.Wait(3.5f);
 		Assert.Null(Player.Find("Nitro"));
 		Player.Wait(1f);

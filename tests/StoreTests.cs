@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -10,19 +9,10 @@ public class StoreTests
 	const string IapButton = "IAPButton";
 	const string LeaderboardsButton = "Leaderboards";
 
-	// A new player through the intro lands in the garage: money 1000, gems 20.
-	static void Garage()
-	{
-		TestWorld.Fresh();
-		Player.Start("[0]Intro");
-		Player.Wait(6);
-		Assert.Equal("[1]Garage", Application.loadedLevelName);
-	}
-
 	// Past the tutorial, Play opens the globe and the main panel with the store button.
 	static void OpenStore()
 	{
-		Garage();
+		TestWorld.Garage();
 		GameManager.Progress.FirstPlay = false;
 		Store();
 	}
@@ -36,20 +26,6 @@ public class StoreTests
 		Player.Click(IapButton);
 		Player.Wait(1);
 		Assert.True(Player.Find("IAP").activeSelf);
-	}
-
-	static string Output(Action act)
-	{
-		TextWriter old = Console.Out;
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try { act(); } finally { Console.SetOut(old); }
-		return w.ToString();
-	}
-
-	static string Text(string name)
-	{
-		return Player.Find(name).GetComponent<UILabel>().text;
 	}
 
 	static Texture Tex(string name)
@@ -74,13 +50,13 @@ public class StoreTests
 	[Fact]
 	public void RecordTimesGoToLeaderboardsAtGarageStart()
 	{
-		Garage();
+		TestWorld.Garage();
 		GameManager.Progress.Levels[1].TrackProps["Brazil_Track2"][0].RecordTime = 83.4567f;
 		DataManager.Save();
-		string start = Output(() => { Player.Start("[1]Garage"); Player.Wait(2); });
+		string start = TestWorld.Output(() => { Player.Start("[1]Garage"); Player.Wait(2); });
 		Assert.Contains("YOUR_LEADERBOARD_ID_2 score 83456,", start);
 		Assert.DoesNotContain("YOUR_LEADERBOARD_ID_1 ", start);
-		string shown = Output(() => Player.Click(LeaderboardsButton));
+		string shown = TestWorld.Output(() => Player.Click(LeaderboardsButton));
 		Assert.Contains("leaderboards", shown);
 		Assert.Contains("YOUR_LEADERBOARD_ID_2 ", shown);
 	}
@@ -90,11 +66,11 @@ public class StoreTests
 	{
 		OpenStore();
 		Assert.Null(Player.Find("Brazil"));
-		Assert.Equal("500", Text("CoinValue-0"));
-		Assert.Equal("5", Text("CoinPack-0/Price"));
+		Assert.Equal("500", TestWorld.Text("CoinValue-0"));
+		Assert.Equal("5", TestWorld.Text("CoinPack-0/Price"));
 
 		Player.Click("CoinPack-0");
-		Assert.Equal("OK", Text("CoinPack-0/Price"));
+		Assert.Equal("OK", TestWorld.Text("CoinPack-0/Price"));
 		Assert.Equal("palomita", Tex("CoinPack-0/Icon").name);
 		Player.Click("CoinPack-0");
 		Assert.Equal(15, GameManager.Progress.Gems);
@@ -106,26 +82,26 @@ public class StoreTests
 
 		Player.Click("CrystalsTab");
 		Assert.Null(Player.Find("CoinPack-0"));
-		Assert.Equal("$0.99", Text("CrystalPack-0/Price"));
+		Assert.Equal("$0.99", TestWorld.Text("CrystalPack-0/Price"));
 		Player.Click("CrystalPack-0");
 		Player.Click("CrystalPack-0");
-		Assert.Equal("[FF0000]Could not complete your purchase", Text("Messages"));
+		Assert.Equal("[FF0000]Could not complete your purchase", TestWorld.Text("Messages"));
 		Assert.Equal(15, GameManager.Progress.Gems);
 
-		string post = Output(() => Player.Click("Facebook"));
+		string post = TestWorld.Output(() => Player.Click("Facebook"));
 		Assert.Contains("Facebook: stream.publish posted", post);
 		Assert.Equal(1800, GameManager.Progress.Money);
 		Assert.Null(Player.Find("Facebook"));
 		Assert.Contains("<Money>1800</Money>", PlayerPrefs.GetString("TW"));
 
 		Player.Click("CrystalPack-1");
-		Assert.Equal("OK", Text("CrystalPack-1/Price"));
+		Assert.Equal("OK", TestWorld.Text("CrystalPack-1/Price"));
 		Player.Click("CloseIAP");
 		Assert.Null(Player.Find("Messages"));
 		Player.Wait(3);
 		Assert.NotNull(Player.Find("Brazil"));
 		Player.Click(IapButton);
-		Assert.Equal("$1.99", Text("CrystalPack-1/Price"));
+		Assert.Equal("$1.99", TestWorld.Text("CrystalPack-1/Price"));
 	}
 
 	[Fact]
@@ -137,7 +113,7 @@ public class StoreTests
 		Player.Click("CrystalPack-1");
 		Raise("purchaseSucceededEvent");
 		Assert.Equal(70, GameManager.Progress.Gems);
-		Assert.Equal("[00FF00]You have successfully added 50 crystals", Text("Messages"));
+		Assert.Equal("[00FF00]You have successfully added 50 crystals", TestWorld.Text("Messages"));
 		Raise("purchaseSucceededEvent");
 		Assert.Equal(70, GameManager.Progress.Gems);
 		Assert.Contains("<Gems>70</Gems>", PlayerPrefs.GetString("TW"));
@@ -148,9 +124,9 @@ public class StoreTests
 	{
 		OpenStore();
 		Player.Click("CrystalsTab");
-		Assert.Equal("", Text("Messages"));
+		Assert.Equal("", TestWorld.Text("Messages"));
 		Raise("purchaseFailedEvent", "Item Already Owned");
-		Assert.Equal("", Text("Messages"));
+		Assert.Equal("", TestWorld.Text("Messages"));
 	}
 
 	[Fact]
@@ -170,13 +146,13 @@ public class StoreTests
 	[Fact]
 	public void OneInterstitialAfterACountryIsPicked()
 	{
-		Garage();
+		TestWorld.Garage();
 		GameManager.Progress.FirstPlay = false;
 		GameManager.Progress.Levels[1].LevelUnlock = true;
 		DataManager.Save();
-		string before = Output(() => { Player.Start("[1]Garage"); Player.Wait(0.5f); Player.Click("Play"); Player.Wait(3.5f); });
+		string before = TestWorld.Output(() => { Player.Start("[1]Garage"); Player.Wait(0.5f); Player.Click("Play"); Player.Wait(3.5f); });
 		Assert.DoesNotContain("interstitial shown", before);
-		string after = Output(() => { Player.Tap("Brazil"); Player.Wait(5); });
+		string after = TestWorld.Output(() => { Player.Tap("Brazil"); Player.Wait(5); });
 		Assert.Equal(1, after.Split("interstitial shown").Length - 1);
 	}
 
@@ -195,19 +171,19 @@ public class StoreTests
 		for (int i = 0; i < 40 && Player.Find("Share") == null; i++)
 			Player.Wait(10);
 		Player.Wait(20);
-		int coins = int.Parse(Text("CoinsCount"));
+		int coins = int.Parse(TestWorld.Text("CoinsCount"));
 		p = GameManager.Progress;
 		int money = p.Money;
-		string post = Output(() => Player.Click("Share"));
+		string post = TestWorld.Output(() => Player.Click("Share"));
 		Assert.Contains("posted: Hey, I just completed Track1 of Brazil in Race Mode. I finished in " + p.LastTrackPlace + " place and made the time ", post);
 		Assert.False(Player.Find("Share").GetComponent<BoxCollider>().enabled);
-		Assert.Equal("Success", Text("ShareText"));
+		Assert.Equal("Success", TestWorld.Text("ShareText"));
 		int extra = Mathf.RoundToInt(coins * 0.15f);
 		Assert.Equal(money + extra, p.Money);
 		Assert.Contains("<Money>" + p.Money + "</Money>", PlayerPrefs.GetString("TW"));
 		Player.Wait(extra / 10f + 1);
-		Assert.Equal(coins + extra + "", Text("CoinsCount"));
+		Assert.Equal(coins + extra + "", TestWorld.Text("CoinsCount"));
 		Raise(typeof(FacebookManager), "dialogCompletedEvent", false);
-		Assert.Equal("Error", Text("ShareText"));
+		Assert.Equal("Error", TestWorld.Text("ShareText"));
 	}
 }

@@ -1,7 +1,6 @@
 // Scene set-up of "[1]Garage": the objects and inspector values that LevelManager, AudioManager,
 // AdsManager, SaveData and the racing settings reach, with blank placeholders for the art.
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public static class GarageScene {
@@ -14,24 +13,12 @@ public static class GarageScene {
 	const float globeRadius = 3f;
 
 	public static void Build() {
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>().fieldOfView = 32f;
-		cam.transform.position = new Vector3(0f, 4.5f, -25f);
+		SceneSetup.MainCamera(new Vector3(0f, 4.5f, -25f)).fieldOfView = 32f;
 
 		// LevelManager comes first: its Start loads the saved progress that the others' Start reads.
 		LevelManager lm = new GameObject("LevelManager").AddComponent<LevelManager>();
-		Pool("Audio");
-		SpawnPool particles = Pool("Particles");
-		particles.prefabs.Add(Effect("UpgradeEffect"));
-		particles.prefabs.Add(Effect("CycloneLight"));
-
-		AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
-		foreach (FieldInfo f in typeof(AudioManager.AudioClips).GetFields()) {
-			f.SetValue(audio.audios, SceneSetup.Clip(f.Name));
-		}
-		audio.oneShotPrefab = SceneSetup.Prefab("OneShot");
-		audio.oneShotPrefab.AddComponent<AudioSource>();
+		SceneSetup.Pools("UpgradeEffect", "CycloneLight");
+		SceneSetup.Audio();
 		new GameObject("AdsManager").AddComponent<AdsManager>();
 		new GameObject("SaveData").AddComponent<SaveData>();
 		new GameObject("LevelLoadVariables").AddComponent<IRDSLevelLoadVariables>();
@@ -54,18 +41,6 @@ public static class GarageScene {
 		BuildImages(lm);
 		BuildLists(lm);
 		BuildUI(lm);
-	}
-
-	static SpawnPool Pool(string name) {
-		SpawnPool pool = new GameObject(name + "Pool").AddComponent<SpawnPool>();
-		pool.poolName = name;
-		return pool;
-	}
-
-	static GameObject Effect(string name) {
-		GameObject prefab = SceneSetup.Prefab(name);
-		prefab.AddComponent<ParticleSystem>();
-		return prefab;
 	}
 
 	// Globe prefab: root, a child with the sphere collider, and the countries on its surface.
@@ -231,16 +206,13 @@ public static class GarageScene {
 		b.closeIAP = p.iap.transform.Find("CloseIAP").gameObject;
 	}
 
-	// A clickable widget: a UITexture and a BoxCollider.
+	// A button showing a texture of its own name.
 	static GameObject Button(GameObject parent, string name) {
-		GameObject go = SceneSetup.Child(parent, name);
-		go.AddComponent<UITexture>().mainTexture = SceneSetup.Tex(name);
-		go.AddComponent<BoxCollider>();
-		return go;
+		return SceneSetup.Button(parent, name, SceneSetup.Tex(name));
 	}
 
 	static UILabel Label(GameObject parent, string name) {
-		return SceneSetup.Child(parent, name).AddComponent<UILabel>();
+		return SceneSetup.Label(parent, name, string.Empty);
 	}
 
 	static UITexture Texture(GameObject parent, string name) {

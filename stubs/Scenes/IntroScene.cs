@@ -19,11 +19,8 @@ public static class IntroScene
 		introScript.timeShowingIntro = 5;
 
 		GameObject point = new GameObject("PanningPoint");
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.transform.position = new Vector3(0f, 5f, -10f);
-		CameraPanning panning = cam.AddComponent<CameraPanning>();
+		Camera cam = SceneSetup.MainCamera(new Vector3(0f, 5f, -10f));
+		CameraPanning panning = cam.gameObject.AddComponent<CameraPanning>();
 		panning.points = new List<Transform> { point.transform };
 	}
 }

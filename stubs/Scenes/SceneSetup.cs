@@ -1,7 +1,8 @@
 /*
- * Helpers the scene set-ups share: prefabs kept outside the scene, children, blank art
- * placeholders, and Resources registration.
+ * Helpers the scene set-ups share: prefabs kept outside the scene, children, widgets, the main
+ * camera, sound and pools, blank art placeholders, and Resources registration.
  */
+using System.Reflection;
 using UnityEngine;
 
 public static class SceneSetup
@@ -21,13 +22,64 @@ public static class SceneSetup
 		return go;
 	}
 
+	// A new object under parent (local position zero), or a root when parent is null.
 	public static GameObject Child(GameObject parent, string name) {
 		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		go.transform.localPosition = Vector3.zero;
-		go.transform.localRotation = Quaternion.identity;
-		go.transform.localScale = Vector3.one;
+		if (parent != null) {
+			go.transform.parent = parent.transform;
+			go.transform.localPosition = Vector3.zero;
+			go.transform.localRotation = Quaternion.identity;
+			go.transform.localScale = Vector3.one;
+		}
 		return go;
+	}
+
+	public static Camera MainCamera(Vector3 position) {
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.transform.position = position;
+		return cam.AddComponent<Camera>();
+	}
+
+	// A clickable widget: a UITexture and a BoxCollider.
+	public static GameObject Button(GameObject parent, string name, Texture texture) {
+		GameObject go = Child(parent, name);
+		go.AddComponent<UITexture>().mainTexture = texture;
+		go.AddComponent<BoxCollider>();
+		return go;
+	}
+
+	public static UILabel Label(GameObject parent, string name, string text) {
+		UILabel label = Child(parent, name).AddComponent<UILabel>();
+		label.text = text;
+		return label;
+	}
+
+	// AudioManager with a blank clip in each field and its one-shot prefab.
+	public static void Audio() {
+		AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
+		foreach (FieldInfo f in typeof(AudioManager.AudioClips).GetFields()) {
+			f.SetValue(audio.audios, Clip(f.Name));
+		}
+		audio.oneShotPrefab = Prefab("OneShot");
+		audio.oneShotPrefab.AddComponent<AudioSource>();
+	}
+
+	// The pools "Audio" and "Particles", the latter with a particle prefab for each effect name.
+	public static void Pools(params string[] effects) {
+		Pool("Audio");
+		SpawnPool particles = Pool("Particles");
+		foreach (string effect in effects) {
+			GameObject prefab = Prefab(effect);
+			prefab.AddComponent<ParticleSystem>();
+			particles.prefabs.Add(prefab);
+		}
+	}
+
+	static SpawnPool Pool(string name) {
+		SpawnPool pool = new GameObject(name + "Pool").AddComponent<SpawnPool>();
+		pool.poolName = name;
+		return pool;
 	}
 
 	public static Texture Tex(string name) {

@@ -14,8 +14,8 @@ public static class StorePanel {
 		iap.textures.palomita = SceneSetup.Tex("palomita");
 		iap.textures.crystal = SceneSetup.Tex("crystal");
 		
-		iap.tabs.coins = Button(panel, "CoinsTab", iap.textures.red);
-		iap.tabs.crystals = Button(panel, "CrystalsTab", iap.textures.red);
+		iap.tabs.coins = SceneSetup.Button(panel, "CoinsTab", iap.textures.red);
+		iap.tabs.crystals = SceneSetup.Button(panel, "CrystalsTab", iap.textures.red);
 		iap.panels.coins = SceneSetup.Child(panel, "CoinPacks");
 		iap.panels.crystals = SceneSetup.Child(panel, "CrystalPacks");
 		
@@ -28,7 +28,7 @@ public static class StorePanel {
 			c.price = coinPrices[i];
 			c.button = Pack(iap.panels.coins, "CoinPack-" + i, iap.textures, iap.textures.crystal);
 			c.priceLabel = c.button.transform.Find("Price").GetComponent<UILabel>();
-			c.valueLabel = Label(iap.panels.coins, "CoinValue-" + i);
+			c.valueLabel = SceneSetup.Label(iap.panels.coins, "CoinValue-" + i, string.Empty);
 			iap.coins.Add(c);
 		}
 		
@@ -43,36 +43,22 @@ public static class StorePanel {
 			c.button = Pack(iap.panels.crystals, "CrystalPack-" + i, iap.textures, iap.textures.palomita);
 			c.button.transform.Find("Icon").gameObject.SetActive(false);
 			c.priceLabel = c.button.transform.Find("Price").GetComponent<UILabel>();
-			c.valueLabel = Label(iap.panels.crystals, "CrystalValue-" + i);
+			c.valueLabel = SceneSetup.Label(iap.panels.crystals, "CrystalValue-" + i, string.Empty);
 			iap.crystals.Add(c);
 		}
 		
-		iap.facebookButton = Button(panel, "Facebook", SceneSetup.Tex("facebook"));
-		iap.messages = Label(panel, "Messages");
-		Button(panel, "CloseIAP", SceneSetup.Tex("close"));
+		iap.facebookButton = SceneSetup.Button(panel, "Facebook", SceneSetup.Tex("facebook"));
+		iap.messages = SceneSetup.Label(panel, "Messages", string.Empty);
+		SceneSetup.Button(panel, "CloseIAP", SceneSetup.Tex("close"));
 		
 		panel.SetActive(false);
 		return panel;
 	}
 	
-	// A clickable widget: UITexture and BoxCollider.
-	static GameObject Button(GameObject parent, string name, Texture texture) {
-		GameObject go = SceneSetup.Child(parent, name);
-		go.AddComponent<UITexture>().mainTexture = texture;
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-	
-	static UILabel Label(GameObject parent, string name) {
-		UILabel label = SceneSetup.Child(parent, name).AddComponent<UILabel>();
-		label.text = string.Empty;
-		return label;
-	}
-	
 	// A pack button: the price label first, then the icon.
 	static GameObject Pack(GameObject parent, string name, IAPManager.TextureSet textures, Texture icon) {
-		GameObject button = Button(parent, name, textures.red);
-		Label(button, "Price");
+		GameObject button = SceneSetup.Button(parent, name, textures.red);
+		SceneSetup.Label(button, "Price", string.Empty);
 		SceneSetup.Child(button, "Icon").AddComponent<UITexture>().mainTexture = icon;
 		return button;
 	}

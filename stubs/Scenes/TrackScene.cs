@@ -15,10 +15,7 @@ public static class TrackScene {
 	public static void Build() {
 		Settings();
 
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.transform.position = new Vector3(0f, 20f, -60f);
+		GameObject cam = SceneSetup.MainCamera(new Vector3(0f, 20f, -60f)).gameObject;
 		cam.AddComponent<IRDSCarCamera>();
 		CameraControll control = cam.AddComponent<CameraControll>();
 		control.points = new List<Transform>();
@@ -36,22 +33,8 @@ public static class TrackScene {
 		Loop();
 		Prefabs();
 
-		SpawnPool audioPool = new GameObject("AudioPool").AddComponent<SpawnPool>();
-		audioPool.poolName = "Audio";
-		SpawnPool particles = new GameObject("ParticlesPool").AddComponent<SpawnPool>();
-		particles.poolName = "Particles";
-		foreach (string effect in new string[] { "CycloneLight", "CartoonHit", "SparksHit", "Fireworks_blue", "Fireworks_yellow", "Fireworks_red", "Fireworks_green" }) {
-			GameObject prefab = SceneSetup.Prefab(effect);
-			prefab.AddComponent<ParticleSystem>();
-			particles.prefabs.Add(prefab);
-		}
-
-		AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
-		foreach (FieldInfo f in typeof(AudioManager.AudioClips).GetFields()) {
-			f.SetValue(audio.audios, SceneSetup.Clip(f.Name));
-		}
-		audio.oneShotPrefab = SceneSetup.Prefab("OneShot");
-		audio.oneShotPrefab.AddComponent<AudioSource>();
+		SceneSetup.Pools("CycloneLight", "CartoonHit", "SparksHit", "Fireworks_blue", "Fireworks_yellow", "Fireworks_red", "Fireworks_green");
+		SceneSetup.Audio();
 
 		GameObject billboard = new GameObject("Billboard");
 		billboard.transform.position = new Vector3(0f, 5f, 0f);
@@ -151,32 +134,15 @@ public static class TrackScene {
 		return car;
 	}
 
-	static GameObject Node(GameObject parent, string name) {
-		return parent == null ? new GameObject(name) : SceneSetup.Child(parent, name);
-	}
-
-	static UILabel Label(GameObject parent, string name, string text) {
-		UILabel label = Node(parent, name).AddComponent<UILabel>();
-		label.text = text;
-		return label;
-	}
 
 	static UISprite Sprite(GameObject parent, string name) {
-		UISprite sprite = Node(parent, name).AddComponent<UISprite>();
+		UISprite sprite = SceneSetup.Child(parent, name).AddComponent<UISprite>();
 		sprite.spriteName = name;
 		return sprite;
 	}
 
-	// A button: a UITexture showing the named texture and a collider to take clicks.
-	static GameObject Button(GameObject parent, string name, Texture texture) {
-		GameObject button = Node(parent, name);
-		button.AddComponent<UITexture>().mainTexture = texture;
-		button.AddComponent<BoxCollider>();
-		return button;
-	}
-
 	static GameObject Panel(GameObject parent, string name, bool active) {
-		GameObject panel = Node(parent, name);
+		GameObject panel = SceneSetup.Child(parent, name);
 		panel.SetActive(active);
 		return panel;
 	}
@@ -198,26 +164,26 @@ public static class TrackScene {
 		LabelWidgets l = gui.labels;
 		PanelObjects p = gui.panels;
 
-		l.coins = Label(root, "Money", "0");
-		l.gems = Label(root, "Gems", "0");
-		tutorial.steerHint = Label(root, "SteerHint", "Hold the left and right buttons to steer").gameObject;
+		l.coins = SceneSetup.Label(root, "Money", "0");
+		l.gems = SceneSetup.Label(root, "Gems", "0");
+		tutorial.steerHint = SceneSetup.Label(root, "SteerHint", "Hold the left and right buttons to steer").gameObject;
 		tutorial.steerHint.SetActive(false);
-		tutorial.nitroHint = Label(root, "NitroHint", "Tap the nitro button when it is full").gameObject;
+		tutorial.nitroHint = SceneSetup.Label(root, "NitroHint", "Tap the nitro button when it is full").gameObject;
 		tutorial.nitroHint.SetActive(false);
 
 		// The race HUD.
 		p.gui = Panel(root, "HUD", true);
 		b.nitro = Sprite(p.gui, "Nitro").gameObject;
 		b.nitro.AddComponent<BoxCollider>();
-		b.left = Button(p.gui, "Left", SceneSetup.Tex("left"));
+		b.left = SceneSetup.Button(p.gui, "Left", SceneSetup.Tex("left"));
 		b.left.AddComponent<SteerController>().direction = -1f;
-		b.right = Button(p.gui, "Right", SceneSetup.Tex("right"));
+		b.right = SceneSetup.Button(p.gui, "Right", SceneSetup.Tex("right"));
 		b.right.AddComponent<SteerController>().direction = 1f;
-		b.pause = Button(p.gui, "Pause", SceneSetup.Tex("pause"));
-		l.lapTime = Label(p.gui, "LapTime", "00:00:000");
-		l.position = Label(p.gui, "Position", "");
-		l.speed = Label(p.gui, "Speed", "0 KMH");
-		l.curtotLap = Label(p.gui, "Laps", "");
+		b.pause = SceneSetup.Button(p.gui, "Pause", SceneSetup.Tex("pause"));
+		l.lapTime = SceneSetup.Label(p.gui, "LapTime", "00:00:000");
+		l.position = SceneSetup.Label(p.gui, "Position", "");
+		l.speed = SceneSetup.Label(p.gui, "Speed", "0 KMH");
+		l.curtotLap = SceneSetup.Label(p.gui, "Laps", "");
 
 		p.minimap = Panel(root, "Minimap", true);
 		gui.minimap.minimap = Sprite(p.minimap, "MinimapBar");
@@ -232,9 +198,9 @@ public static class TrackScene {
 		p.timer = Panel(root, "Timer", false);
 		p.timer.AddComponent<UISprite>().spriteName = "timer";
 		TimeLoader timeLoader = p.timer.AddComponent<TimeLoader>();
-		timeLoader.icon = Node(p.timer, "Icon").AddComponent<UITexture>();
+		timeLoader.icon = SceneSetup.Child(p.timer, "Icon").AddComponent<UITexture>();
 		timeLoader.icon.mainTexture = SceneSetup.Tex("clock");
-		l.timeLimit = Label(p.timer, "TimeLimit", "");
+		l.timeLimit = SceneSetup.Label(p.timer, "TimeLimit", "");
 
 		p.coinsLoader = Panel(root, "CoinsLoader", false);
 		p.coinsLoader.AddComponent<UISprite>().spriteName = "coinsLoader";
@@ -244,29 +210,29 @@ public static class TrackScene {
 
 		// The boosts offered before the start.
 		p.boosts = Panel(root, "Boosts", true);
-		b.skipBoost = Button(p.boosts, "Skip", SceneSetup.Tex("skip"));
-		l.boostGems = Label(p.boosts, "BoostGems", "0");
-		b.boost1 = Button(p.boosts, "1stPlace", t.boost1Gris);
-		b.boost2 = Button(p.boosts, "FullNitro", t.boost2Gris);
-		b.boost3 = Button(p.boosts, "xNitro", t.boost3Gris);
-		b.boost4 = Button(p.boosts, "ExtraTime", t.boost4Gris);
-		b.boost5 = Button(p.boosts, "x2Coins", t.boost5Gris);
-		b.boost6 = Button(p.boosts, "Faster", t.boost6Gris);
+		b.skipBoost = SceneSetup.Button(p.boosts, "Skip", SceneSetup.Tex("skip"));
+		l.boostGems = SceneSetup.Label(p.boosts, "BoostGems", "0");
+		b.boost1 = SceneSetup.Button(p.boosts, "1stPlace", t.boost1Gris);
+		b.boost2 = SceneSetup.Button(p.boosts, "FullNitro", t.boost2Gris);
+		b.boost3 = SceneSetup.Button(p.boosts, "xNitro", t.boost3Gris);
+		b.boost4 = SceneSetup.Button(p.boosts, "ExtraTime", t.boost4Gris);
+		b.boost5 = SceneSetup.Button(p.boosts, "x2Coins", t.boost5Gris);
+		b.boost6 = SceneSetup.Button(p.boosts, "Faster", t.boost6Gris);
 
 		// The pause menu and the count back after it.
 		p.pause = Panel(root, "PauseMenu", false);
 		p.pause.AddComponent<Animation>();
-		b.resume = Button(p.pause, "Resume", SceneSetup.Tex("resume"));
-		b.restart = Button(p.pause, "Restart", SceneSetup.Tex("restart"));
-		b.home = Button(p.pause, "Home", SceneSetup.Tex("home"));
-		b.controls = Button(p.pause, "Controls", t.on);
-		b.sfx = Button(p.pause, "SFX", t.on);
+		b.resume = SceneSetup.Button(p.pause, "Resume", SceneSetup.Tex("resume"));
+		b.restart = SceneSetup.Button(p.pause, "Restart", SceneSetup.Tex("restart"));
+		b.home = SceneSetup.Button(p.pause, "Home", SceneSetup.Tex("home"));
+		b.controls = SceneSetup.Button(p.pause, "Controls", t.on);
+		b.sfx = SceneSetup.Button(p.pause, "SFX", t.on);
 		p.countdown = Panel(root, "Countdown", false);
-		Label(p.countdown, "CountdownText", "");
+		SceneSetup.Label(p.countdown, "CountdownText", "");
 
 		p.posicion = Panel(root, "Place", false);
-		Node(p.posicion, "PlaceImage").AddComponent<UITexture>();
-		Label(p.posicion, "PlaceText", "");
+		SceneSetup.Child(p.posicion, "PlaceImage").AddComponent<UITexture>();
+		SceneSetup.Label(p.posicion, "PlaceText", "");
 		gui.posTextures = new Texture[4];
 		for (int i = 0; i < 4; i++) {
 			gui.posTextures[i] = SceneSetup.Tex("place" + (i + 1));
@@ -275,36 +241,36 @@ public static class TrackScene {
 		// The finish screen.
 		p.finish = Panel(root, "Finish", false);
 		p.finish.AddComponent<Animation>();
-		l.loseWin = Label(p.finish, "LoseWin", "");
-		l.bestTime = Label(Panel(p.finish, "BestTimeRow", false), "BestTime", "");
-		l.totalTime = Label(Panel(p.finish, "TotalTimeRow", false), "TotalTime", "");
-		l.challengeUnlocked = Label(p.finish, "ChallengeUnlocked", "");
+		l.loseWin = SceneSetup.Label(p.finish, "LoseWin", "");
+		l.bestTime = SceneSetup.Label(Panel(p.finish, "BestTimeRow", false), "BestTime", "");
+		l.totalTime = SceneSetup.Label(Panel(p.finish, "TotalTimeRow", false), "TotalTime", "");
+		l.challengeUnlocked = SceneSetup.Label(p.finish, "ChallengeUnlocked", "");
 		gui.stars = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			gui.stars[i] = Sprite(p.finish, "Star" + (i + 1)).gameObject;
 			gui.stars[i].AddComponent<TweenScale>();
 		}
 		p.coins = Panel(p.finish, "CoinsEarned", false);
-		Label(p.coins, "CoinsCount", "0");
+		SceneSetup.Label(p.coins, "CoinsCount", "0");
 		p.gems = Panel(p.finish, "GemsEarned", false);
-		Label(p.gems, "GemsCount", "0");
+		SceneSetup.Label(p.gems, "GemsCount", "0");
 		p.challenge = Panel(p.finish, "ChallengeComplete", false);
-		Label(p.challenge, "ChallengeText", "Challenge complete!");
+		SceneSetup.Label(p.challenge, "ChallengeText", "Challenge complete!");
 		p.newRecord = Panel(p.finish, "NewRecord", false);
-		Label(p.newRecord, "NewRecordText", "New record!");
+		SceneSetup.Label(p.newRecord, "NewRecordText", "New record!");
 		p.newCar = Panel(p.finish, "NewCar", false);
-		Label(p.newCar, "NewCarText", "New car unlocked!");
+		SceneSetup.Label(p.newCar, "NewCarText", "New car unlocked!");
 		p.newTrack = Panel(p.finish, "NewTrack", false);
-		Label(p.newTrack, "NewTrackText", "New track unlocked!");
+		SceneSetup.Label(p.newTrack, "NewTrackText", "New track unlocked!");
 		p.newCountry = Panel(p.finish, "NewCountry", false);
-		Label(p.newCountry, "NewCountryText", "New country unlocked!");
+		SceneSetup.Label(p.newCountry, "NewCountryText", "New country unlocked!");
 		p.buttons = Panel(p.finish, "FinishButtons", false);
-		b.next = Button(p.buttons, "Next", SceneSetup.Tex("next"));
-		Label(b.next, "NextText", "Next");
-		b.realod = Button(p.buttons, "Reload", SceneSetup.Tex("reload"));
-		b.x2coins = Button(p.buttons, "AdCoins", SceneSetup.Tex("adCoins"));
-		b.share = Button(p.buttons, "Share", SceneSetup.Tex("share"));
-		Label(b.share, "ShareText", "Share");
+		b.next = SceneSetup.Button(p.buttons, "Next", SceneSetup.Tex("next"));
+		SceneSetup.Label(b.next, "NextText", "Next");
+		b.realod = SceneSetup.Button(p.buttons, "Reload", SceneSetup.Tex("reload"));
+		b.x2coins = SceneSetup.Button(p.buttons, "AdCoins", SceneSetup.Tex("adCoins"));
+		b.share = SceneSetup.Button(p.buttons, "Share", SceneSetup.Tex("share"));
+		SceneSetup.Label(b.share, "ShareText", "Share");
 		b.share.AddComponent<FacebookShare>();
 
 		// The loader stays outside the UI root, which LoadLevel hides.
@@ -316,9 +282,9 @@ public static class TrackScene {
 		GameObject uiCamera = new GameObject("UICamera");
 		uiCamera.AddComponent<Camera>();
 		uiCamera.transform.position = new Vector3(0f, 0f, -10f);
-		GameObject topLeft = Node(uiCamera, "MinimapTopLeft");
+		GameObject topLeft = SceneSetup.Child(uiCamera, "MinimapTopLeft");
 		topLeft.transform.position = new Vector3(2f, 3f, 0f);
-		GameObject bottomRight = Node(uiCamera, "MinimapBottomRight");
+		GameObject bottomRight = SceneSetup.Child(uiCamera, "MinimapBottomRight");
 		bottomRight.transform.position = new Vector3(5f, 1f, 0f);
 		GameObject minimapCamera = new GameObject("MinimapCamera");
 		minimapCamera.AddComponent<Camera>();
