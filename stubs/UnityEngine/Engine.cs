@@ -34,14 +34,6 @@ namespace UnityEngine
 
 		internal static void Register(GameObject go) { objects.Add(go); }
 
-		internal static List<GameObject> Live() {
-			List<GameObject> live = new List<GameObject>();
-			foreach (GameObject go in objects) {
-				if (!go.destroyed) live.Add(go);
-			}
-			return live;
-		}
-
 		// Roots in creation order, each followed by its children depth first.
 		internal static List<GameObject> Ordered() {
 			List<GameObject> list = new List<GameObject>();
@@ -49,6 +41,14 @@ namespace UnityEngine
 				if (!go.destroyed && go.transform.parent == null && go.activeInHierarchy) AddTree(go, list);
 			}
 			return list;
+		}
+
+		// The first active object, in hierarchy order, whose name or whose path's end is name.
+		internal static GameObject Find(string name) {
+			foreach (GameObject go in Ordered()) {
+				if (go.name == name || go.transform.Path().EndsWith("/" + name)) return go;
+			}
+			return null;
 		}
 
 		static void AddTree(GameObject go, List<GameObject> list) {
@@ -272,7 +272,6 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray()) {
 				if (!go.destroyed && go.transform.parent == null && (everything || !go.keepOnLoad)) DestroyNow(go);
 			}
-			objects.RemoveAll(go => go.destroyed);
 			coroutines.RemoveAll(c => c.owner.destroyed);
 			invokes.RemoveAll(i => i.owner.destroyed);
 			doomed.RemoveAll(d => d.Key.destroyed);

@@ -133,16 +133,11 @@ namespace UnityEngine
 			}
 		}
 
-		public static GameObject Find(string name) {
-			foreach (GameObject go in Engine.Live()) {
-				if (go.activeInHierarchy && (go.name == name || go.transform.Path().EndsWith("/" + name))) return go;
-			}
-			return null;
-		}
+		public static GameObject Find(string name) { return Engine.Find(name); }
 
 		public static GameObject FindWithTag(string tag) {
-			foreach (GameObject go in Engine.Live()) {
-				if (go.activeInHierarchy && go.tag == tag) return go;
+			foreach (GameObject go in Engine.Ordered()) {
+				if (go.tag == tag) return go;
 			}
 			return null;
 		}

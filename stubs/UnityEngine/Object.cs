@@ -41,8 +41,7 @@ namespace UnityEngine
 		}
 
 		public static Object FindObjectOfType(Type type) {
-			foreach (GameObject go in Engine.Live()) {
-				if (!go.activeInHierarchy) continue;
+			foreach (GameObject go in Engine.Ordered()) {
 				foreach (Component c in go.components) {
 					if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 				}
@@ -52,8 +51,7 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type) {
 			List<Object> found = new List<Object>();
-			foreach (GameObject go in Engine.Live()) {
-				if (!go.activeInHierarchy) continue;
+			foreach (GameObject go in Engine.Ordered()) {
 				foreach (Component c in go.components) {
 					if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
 				}

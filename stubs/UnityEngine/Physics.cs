@@ -198,11 +198,10 @@ namespace UnityEngine
 			List<Collider> all = Colliders();
 			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
 			List<KeyValuePair<Collider, Collider>> started = new List<KeyValuePair<Collider, Collider>>();
+			Rigidbody[] bodies = all.ConvertAll(c => c.attachedRigidbody).ToArray();
 			for (int i = 0; i < all.Count; i++) {
-				Rigidbody ra = all[i].attachedRigidbody;
 				for (int j = i + 1; j < all.Count; j++) {
-					Rigidbody rb = all[j].attachedRigidbody;
-					if ((ra == null && rb == null) || ra == rb) continue;
+					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j]) continue;
 					if (!Overlap(all[i], all[j])) continue;
 					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(all[i], all[j]);
 					now.Add(pair);

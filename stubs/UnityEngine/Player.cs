@@ -66,12 +66,7 @@ namespace UnityEngine
 		}
 
 		// The first active object whose name, or whose path's end, is name.
-		public static GameObject Find(string name) {
-			foreach (GameObject go in Engine.Ordered()) {
-				if (go.name == name || go.transform.Path().EndsWith("/" + name)) return go;
-			}
-			return null;
-		}
+		public static GameObject Find(string name) { return Engine.Find(name); }
 
 		static GameObject Target(string name) {
 			GameObject go = Find(name);
