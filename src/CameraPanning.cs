@@ -61,5 +61,6 @@ public class CameraPanning: MonoBehaviour {
 		height -= Time.deltaTime;
 		Quaternion targetRotation = target.localRotation;
 		targetRotation.eulerAngles += new Vector3 (0, Time.deltaTime * 5, 0);
+		target.localRotation = targetRotation;
 	}
 }

@@ -929,6 +929,7 @@ public class LevelManager : MonoBehaviour {
 	void Back(GameObject button) {
 		isStart = false;
 		currentCar = GameManager.Progress.SelectedCarId;
+		ShowNextPrev();
 		currentTrack = string.Empty;
 		panels.buttons.SetActive(false);
 		panels.options.SetActive(false);

@@ -412,11 +412,14 @@ public class GarageTests
 		Player.Click("Race");
 		Player.Click("LevelSelect");
 		Player.Wait(3.5f);
+		// A browsed car is dropped: the car stage comes back on the selected one.
+		Player.Click("buttons/Next");
+		Player.Wait(1.1f);
 		Player.Click("Back");
 		Assert.Null(Player.Find("carprops"));
 		Player.Wait(2.5f);
 		Assert.NotNull(Player.Find("Globe"));
-		Assert.Null(Player.Find("Mustang(Clone)"));
+		Assert.Null(Player.Find("Camaro(Clone)"));
 
 		Transform globe = Player.Find("Globe").transform;
 		Player.Drag("Globe", 0, 4);
@@ -425,6 +428,24 @@ public class GarageTests
 		Player.Key("A");
 		Player.Wait(1.1f);
 		Assert.True(Near(globe.up, Vector3.up));
+
+		Player.Tap("Brazil");
+		Player.Wait(1.2f);
+		Player.Click("Select");
+		Player.Wait(2.5f);
+		Player.Click("Race");
+		Player.Click("LevelSelect");
+		Player.Wait(3.5f);
+		Assert.NotNull(Player.Find("Mustang(Clone)"));
+		Assert.Null(Player.Find("buttons/Prev"));
+		// Home from the car stage takes Back away with it, and Play builds one globe.
+		Player.Click("Home");
+		Player.Wait(1.1f);
+		Player.Click("Play");
+		Player.Wait(3.5f);
+		Assert.Null(Player.Find("Back"));
+		Assert.Single(Engine.Ordered().FindAll(g => g.name == "Globe"));
+		Assert.Empty(Player.Errors);
 
 		// Escape in the main panel goes home.
 		Player.Key("Escape");

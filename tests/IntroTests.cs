@@ -71,6 +71,8 @@ public class IntroTests
 		Player.Start("[0]Intro");
 		GameManager.Progress.Country = "Japan";
 		Player.Wait(4.5f);
+		// The camera orbits the panning point.
+		Assert.InRange(Camera.main.transform.eulerAngles.y, 10f, 30f);
 		Assert.Equal("[0]Intro", Application.loadedLevelName);
 		Player.Wait(1f);
 		Assert.Equal("[1]Garage", Application.loadedLevelName);

@@ -128,7 +128,6 @@ public static class GarageScene {
 		p.main = SceneSetup.Child(ui, "main");
 		b.home = Button(p.main, "Home");
 		b.home.AddComponent<UIPlayAnimation>().target = b.home.AddComponent<Animation>();
-		b.back = Button(p.main, "Back");
 		b.iap = Button(p.main, "IAPButton");
 		l.money = Label(p.main, "Money");
 		l.gems = Label(p.main, "Gems");
@@ -181,6 +180,7 @@ public static class GarageScene {
 		b.prev = Button(p.buttons, "Prev");
 		b.startRace = Button(p.buttons, "StartRace");
 		b.buyCar = Button(p.buttons, "BuyCar");
+		b.back = Button(p.buttons, "Back");
 		l.carBuy = Label(p.buttons, "Status");
 		l.priceCoins = Label(Icon(p.buttons, "CoinsPrice", lm.images.coins), "PriceCoins");
 		l.priceGems = Label(Icon(p.buttons, "GemsPrice", lm.images.gems), "PriceGems");
