@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static TestWorld;
 
 // The garage as the player goes through it: menu, settings, rate prompt, globe, tracks, modes,
 // cars, upgrades, starting a race, navigation, sound, loader and the old car save.
@@ -10,41 +11,7 @@ public class GarageTests
 {
 	static GameProgress P { get { return GameManager.Progress; } }
 
-	// A new player through the intro into the garage; a change, if given, is saved and the garage
-	// started again, as a later session would find it.
-	static void Garage(Action<GameProgress> change = null)
-	{
-		TestWorld.Garage();
-		if (change != null) {
-			change(P);
-			DataManager.Save();
-			Player.Start("[1]Garage");
-			Player.Wait(0.5f);
-		}
-	}
-
 	static void NoFirstPlay(GameProgress p) { p.FirstPlay = false; }
-
-	// Play, then Brazil on the globe, up to its track panel.
-	static void Brazil(Action<GameProgress> change = null)
-	{
-		Garage(p => { NoFirstPlay(p); if (change != null) change(p); });
-		Player.Click("Play");
-		Player.Wait(3.5f);
-		Player.Tap("Brazil");
-		Player.Wait(1.2f);
-	}
-
-	// Brazil's first track in the given mode, up to the car stage.
-	static void CarStage(string mode = "Race", Action<GameProgress> change = null)
-	{
-		Brazil(change);
-		Player.Click("Select");
-		Player.Wait(2.5f);
-		Player.Click(mode);
-		Player.Click("LevelSelect");
-		Player.Wait(3.5f);
-	}
 
 	static string Tex(string name) { return Player.Find(name).GetComponent<UITexture>().mainTexture.name; }
 	static bool Clickable(string name) { return Player.Find(name).GetComponent<BoxCollider>().enabled; }

@@ -2,37 +2,13 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static TestWorld;
 
-// The race scenes as the player loads them: a save built through the intro, set to a race, then
-// "<Country>_Track<N>" started and played.
+// The race scenes as the player reaches them: through the intro and the garage to StartRace (the
+// tutorial by the first Play), then "<Country>_Track<N>" played.
 [Collection("World")]
 public class RaceTests
 {
-	static void StartRace(RaceModes mode, Action<GameProgress> setup = null, string scene = "Brazil_Track1", int track = 0) {
-		TestWorld.Fresh();
-		Player.Start("[0]Intro");
-		GameProgress p = GameManager.Progress;
-		p.FirstPlay = mode == RaceModes.Tutorial;
-		p.RaceMode = mode;
-		p.Country = scene.Substring(0, scene.IndexOf('_'));
-		p.CountryId = track / 4 * 4;
-		p.SelectedTrackId = track;
-		p.CoinsMultiplier = 1;
-		if (setup != null) setup(p);
-		DataManager.Save();
-		Player.Start(scene);
-	}
-
-	static RaceMode Props(GameProgress p, RaceModes mode, int track = 0) {
-		Level level = p.Levels[track];
-		foreach (List<RaceMode> modes in level.TrackProps.Values) {
-			foreach (RaceMode m in modes) {
-				if (m.RaceModeName == mode) return m;
-			}
-		}
-		return null;
-	}
-
 	static List<IRDSCarControllerAI> Drivers() {
 		return ((IRDSStatistics)UnityEngine.Object.FindObjectOfType(typeof(IRDSStatistics))).GetAllDriversList();
 	}
@@ -73,7 +49,7 @@ public class RaceTests
 	// waypoints, coin rows fill every other coin block and the blocks' meshes are hidden.
 	[Fact]
 	public void SetUpByModePlacesObstaclesOrCoins() {
-		StartRace(RaceModes.Obstacles);
+		Race(RaceModes.Obstacles);
 		Assert.Equal(50f, GameManager.Progress.TimeLimit);
 		Transform obstacles = GameObject.Find("Obstacles").transform;
 		Assert.InRange(obstacles.childCount, 1, 13);
@@ -83,24 +59,25 @@ public class RaceTests
 			Assert.InRange(Vector3.Distance(new Vector3(o.position.x, 0, o.position.z), waypoint), 0f, 2.01f);
 		}
 
-		StartRace(RaceModes.Coins);
+		Race(RaceModes.Coins);
 		Assert.Equal(40, GameManager.Progress.CoinsToCollect);
 		Assert.Equal(0f, GameManager.Progress.CollectedCoins);
 		Transform coins = GameObject.Find("Obstacles").transform;
-		Assert.Equal(20, coins.childCount);
+		Assert.Equal(100, coins.childCount);
 		Assert.Equal(4, new List<Transform>(Array.ConvertAll(coins.GetComponentsInChildren<Transform>(), c => c)).FindAll(c => c.tag == "obstacle").Count);
 		foreach (MeshRenderer r in GameObject.Find("TrackCenter").GetComponentsInChildren<MeshRenderer>()) Assert.False(r.enabled);
 	}
 
-	// Job 18: boosts show after 2 s; 1stPlace swaps the grid places, each takes its gems, adds 3 s
+	// Job 18: boosts show after 2 s, each on its own look; 1stPlace swaps the grid places, each takes its gems, adds 3 s
 	// and greys what the gems no longer cover; skip starts the race.
 	[Fact]
 	public void BoostsBeforeTheStart() {
-		StartRace(RaceModes.Race, p => p.Gems = 4);
+		Race(RaceModes.Race, p => p.Gems = 4);
 		Player.Wait(1.5f);
 		Assert.Null(Player.Find("Boosts"));
 		Player.Wait(1f);
-		Assert.NotNull(Player.Find("1stPlace"));
+		foreach (string boost in new[] { "1stPlace", "FullNitro", "xNitro" })
+			Assert.Equal(boost, Player.Find(boost).GetComponent<UITexture>().mainTexture.name);
 		Assert.Null(Player.Find("ExtraTime"));
 		GUIManager gui = (GUIManager)UnityEngine.Object.FindObjectOfType(typeof(GUIManager));
 		float timer = gui.raceStartTimer;
@@ -126,7 +103,7 @@ public class RaceTests
 	// the mode, with the steering buttons hidden under accelerometer control.
 	[Fact]
 	public void CountdownThenTheHud() {
-		StartRace(RaceModes.Race, p => { p.Gems = 1; p.ControlType = ControlTypes.Accelerometer; });
+		Race(RaceModes.Race, p => { p.Gems = 1; p.ControlType = ControlTypes.Accelerometer; });
 		Player.Wait(2.5f);
 		Assert.Null(Player.Find("Boosts"));
 		Player.Wait(1f);
@@ -154,7 +131,7 @@ public class RaceTests
 	// with its speed.
 	[Fact]
 	public void HudFollowsTheRace() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		IRDSCarCamera carCamera = Camera.main.GetComponent<IRDSCarCamera>();
 		Player.Frame();
 		Assert.True(carCamera.forceFreeCamera);
@@ -178,7 +155,7 @@ public class RaceTests
 	// player's car speeds past its limit with its effect on.
 	[Fact]
 	public void NitroWhenTheGaugeIsFull() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		Player.Wait(18f);
 		Assert.InRange(Fill("Nitro"), 0.4f, 0.6f);
 		Player.Click("Nitro");
@@ -194,10 +171,11 @@ public class RaceTests
 	}
 
 	// Job 22: upgrades on the player's car, the OneVsOne opponent's bonus and the Faster boost;
-	// steering from the buttons moves the car sideways; at the end it brakes to rest.
+	// steering from the buttons moves the car sideways and drifts it, raising the angular drag until
+	// released; at the end it brakes to rest.
 	[Fact]
 	public void CarsTakeUpgradesSteerAndStop() {
-		StartRace(RaceModes.OneVsOne, p => {
+		Race(RaceModes.OneVsOne, p => {
 			p.Gems = 2;
 			p.Cars[0].CarProps["TopSpeed"] = 1.2f;
 			p.Cars[0].CarProps["Acceleration"] = 1.5f;
@@ -219,7 +197,9 @@ public class RaceTests
 		float radius = new Vector3(car.transform.position.x, 0, car.transform.position.z).magnitude;
 		Player.Press("Left");
 		Player.Wait(1f);
+		Assert.True(car.rigidbody.angularDrag > 0.05f);
 		Player.Release("Left");
+		Player.Frame();
 		Assert.True(Mathf.Abs(new Vector3(car.transform.position.x, 0, car.transform.position.z).magnitude - radius) > 0.3f);
 		Assert.Equal(0.05f, car.rigidbody.angularDrag, 3);
 		Assert.True(Until(() => car.GetComponent<IRDSCarControllerAI>().GetEndRace(), 60f));
@@ -232,7 +212,7 @@ public class RaceTests
 	// CycloneLight effect.
 	[Fact]
 	public void StalledCarIsRespawnedAfterOneSecond() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		Player.Wait(20f);
 		IRDSCarControllInput car = Car(true);
 		car.GetDrivetrain().enabled = false;
@@ -247,48 +227,59 @@ public class RaceTests
 	// Job 22 (hits): passing cars strike sparks, a head-on obstacle shows the cartoon hit.
 	[Fact]
 	public void HitsShowTheirEffects() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		Assert.True(Until(() => Spawned("SparksHit"), 40f));
-		StartRace(RaceModes.Obstacles);
+		Race(RaceModes.Obstacles);
 		Assert.True(Until(() => Spawned("CartoonHit"), 50f));
 	}
 
-	// Job 23: the player's coins add CoinsMultiplier (1.2 from the x2Coins boost), the loader fills
-	// and shows its check at the target, coins come back each lap; a won Coins race pays.
+	// Job 23: driven on the line, Brazil Track2's 100 coins are won: the loader fills and shows its
+	// check at the target, coins come back each lap, the challenge is saved. Steered off the line after
+	// a first coin, even with CoinsMultiplier 1.2 from the x2Coins boost, the race falls short.
 	[Fact]
 	public void CoinsRaceCollectsToTheTarget() {
-		StartRace(RaceModes.Coins, p => p.Gems = 2);
-		Player.Wait(2.5f);
-		Player.Click("x2Coins");
-		Assert.Equal(1.2f, GameManager.Progress.CoinsMultiplier);
-		Player.Click("Skip");
-		Player.Wait(5f);
+		Race(RaceModes.Coins, p => p.Gems = 0, 1);
+		Assert.Equal(100, GameManager.Progress.CoinsToCollect);
+		Player.Wait(8f);
 		Assert.NotNull(Player.Find("CoinsLoader"));
 		Assert.Null(Player.Find("Palomita"));
 		Assert.True(Until(() => GameManager.Progress.CollectedCoins > 5f, 20f));
-		float collected = GameManager.Progress.CollectedCoins;
-		Assert.Equal(0f, collected / 1.2f - Mathf.Round(collected / 1.2f), 3);
-		Assert.Equal(collected / 40f, Fill("CoinsLoader"), 3);
+		Assert.Equal(GameManager.Progress.CollectedCoins / 100f, Fill("CoinsLoader"), 3);
 		Transform coins = GameObject.Find("Obstacles").transform;
 		Func<int> taken = () => new List<Transform>(coins.GetComponentsInChildren<Transform>(true)).FindAll(c => !c.gameObject.activeSelf).Count;
 		IRDSCarControllerAI ai = Car(true).GetComponent<IRDSCarControllerAI>();
 		Assert.True(Until(() => ai.GetLapCompletionPercentage() > 0.97f, 20f));
 		int before = taken();
-		Assert.True(before > 10);
+		Assert.True(before > 50);
 		Assert.True(Until(() => TestWorld.Text("Laps") == "2/3", 2f));
-		Assert.True(taken() < before - 10);
-		Assert.True(Until(() => GameManager.Progress.CollectedCoins >= 40f, 40f));
+		Assert.True(taken() < before - 50);
+		Assert.True(Until(() => GameManager.Progress.CollectedCoins >= 100f, 40f));
 		Player.Frame();
 		Assert.NotNull(Player.Find("Palomita"));
 		Assert.True(Until(Finished, 60f));
-		Assert.True(TestWorld.Saved().Levels[0].TrackProps["Brazil_Track1"][2].ChallengeComplete);
+		Assert.True(Props(TestWorld.Saved(), RaceModes.Coins, 1).ChallengeComplete);
+
+		Race(RaceModes.Coins, p => p.Gems = 2, 1);
+		Player.Wait(2.5f);
+		Player.Click("x2Coins");
+		Assert.Equal(1.2f, GameManager.Progress.CoinsMultiplier);
+		Player.Click("Skip");
+		Assert.True(Until(() => GameManager.Progress.CollectedCoins > 0f, 20f));
+		Player.Press("Left");
+		Player.Wait(2f);
+		Player.Release("Left");
+		Assert.True(Until(Finished, 90f));
+		float collected = GameManager.Progress.CollectedCoins;
+		Assert.InRange(collected, 1f, 99f);
+		Assert.Equal(0f, collected / 1.2f - Mathf.Round(collected / 1.2f), 3);
+		Assert.False(Props(TestWorld.Saved(), RaceModes.Coins, 1).ChallengeComplete);
 	}
 
 	// Job 24: the timer sprite empties with TimeLimit (ExtraTime adds 10%); at zero the icon turns
 	// red and the race ends as a loss without reward.
 	[Fact]
 	public void TimeRaceRunsOut() {
-		StartRace(RaceModes.Obstacles, p => { p.Gems = 2; Props(p, RaceModes.Obstacles).RaceTime = 20f; });
+		Race(RaceModes.Obstacles, p => { p.Gems = 2; Props(p, RaceModes.Obstacles).RaceTime = 20f; });
 		Player.Wait(2.5f);
 		Player.Click("ExtraTime");
 		Assert.Equal(22f, GameManager.Progress.TimeLimit, 3);
@@ -307,10 +298,10 @@ public class RaceTests
 	}
 
 	// Job 25: pause (button or Escape) freezes the race and syncs the toggles; Resume counts 3-2-1 in
-	// real time and saves; Restart reloads the scene with the loader spinning; Home loads the garage.
+	// real time, saves and takes the menu out of view; Restart reloads the scene with the loader spinning; Home loads the garage.
 	[Fact]
 	public void PauseResumeRestartHome() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		Player.Wait(16f);
 		Player.Click("Pause");
 		Assert.Equal(0f, Time.timeScale);
@@ -331,6 +322,7 @@ public class RaceTests
 		Player.Wait(2.6f);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.NotNull(Player.Find("HUD"));
+		Assert.Null(Player.Find("Resume"));
 		Assert.Null(Player.Find("Left"));
 		Player.Key("Escape");
 		Assert.Equal(0f, Time.timeScale);
@@ -355,7 +347,7 @@ public class RaceTests
 	// the record time, then the finish screen (fireworks, stars, coins, challenge), all saved.
 	[Fact]
 	public void WonRaceGivesRewardsAndTheNextMode() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		Assert.True(Until(() => Player.Find("Finish") != null, 70f));
 		float total = Car(true).GetComponent<IRDSCarControllerAI>().GetTotalTime();
 		Assert.InRange(total, 40f, 50f);
@@ -390,7 +382,7 @@ public class RaceTests
 		float[] bestTimes = { 100f, 43f, 20f };
 		for (int i = 0; i < 3; i++) {
 			float best = bestTimes[i];
-			StartRace(RaceModes.Obstacles, p => {
+			Race(RaceModes.Obstacles, p => {
 				RaceMode m = Props(p, RaceModes.Obstacles);
 				m.BestTime = best;
 				m.ChallengeUnlock = m.ChallengeComplete = true;
@@ -411,7 +403,7 @@ public class RaceTests
 	// Race counts second place as a win; OneVsOne needs first: second there pays WorstCoins only.
 	[Fact]
 	public void SecondPlaceLosesOneVsOne() {
-		StartRace(RaceModes.OneVsOne);
+		Race(RaceModes.OneVsOne);
 		Assert.True(Until(Finished, 90f));
 		Assert.Equal("2nd", GameManager.Progress.LastTrackPlace);
 		GameProgress saved = TestWorld.Saved();
@@ -427,12 +419,12 @@ public class RaceTests
 	// first locked car from the opponent's on (skipping an unlocked one).
 	[Fact]
 	public void Track4WinOpensTheNextCountryAndACar() {
-		StartRace(RaceModes.OneVsOne, p => {
+		Race(RaceModes.OneVsOne, p => {
 			p.Cars[0].CarProps["TopSpeed"] = 1.5f;
 			p.OpponentCarId = 1;
 			p.Cars[1].CarState = CarState.Unlocked;
 			p.Levels[3].LevelUnlock = true;
-		}, "Brazil_Track4", 3);
+		}, 3);
 		Assert.True(Until(Finished, 90f));
 		Assert.Equal("1st", GameManager.Progress.LastTrackPlace);
 		GameProgress saved = TestWorld.Saved();
@@ -451,7 +443,7 @@ public class RaceTests
 	// first lap with its hint, 100 coins, FirstPlay cleared and saved, reload and share disabled.
 	[Fact]
 	public void TutorialRace() {
-		StartRace(RaceModes.Tutorial);
+		Race(RaceModes.Tutorial);
 		Player.Wait(2.5f);
 		Assert.Null(Player.Find("Boosts"));
 		foreach (string name in new[] { "Reload", "AdCoins", "Share" }) {
@@ -481,7 +473,7 @@ public class RaceTests
 	// markers.
 	[Fact]
 	public void BillboardAndMinimapViewport() {
-		StartRace(RaceModes.Race);
+		Race(RaceModes.Race);
 		Player.Wait(1f);
 		Transform billboard = GameObject.Find("Billboard").transform;
 		Vector3 toCamera = Camera.main.transform.position - billboard.position, forward = billboard.forward;

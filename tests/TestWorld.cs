@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -20,12 +21,70 @@ public static class TestWorld
 		GameManager.Progress = new GameProgress();
 	}
 
-	// A new player through the intro into the garage.
-	public static void Garage() {
+	// A new player through the intro into the garage; a change, if given, is saved and the garage
+	// started again, as a later session would find it.
+	public static void Garage(Action<GameProgress> change = null) {
 		Fresh();
 		Player.Start("[0]Intro");
 		Player.Wait(6);
 		Assert.Equal("[1]Garage", Application.loadedLevelName);
+		if (change != null) {
+			change(GameManager.Progress);
+			DataManager.Save();
+			Player.Start("[1]Garage");
+			Player.Wait(0.5f);
+		}
+	}
+
+	// Play, then Brazil on the globe, up to its track panel.
+	public static void Brazil(Action<GameProgress> change = null) {
+		Garage(p => { p.FirstPlay = false; if (change != null) change(p); });
+		Player.Click("Play");
+		Player.Wait(3.5f);
+		Player.Tap("Brazil");
+		Player.Wait(1.2f);
+	}
+
+	// Brazil's track (0 to 3) in the given mode, up to the car stage.
+	public static void CarStage(string mode = "Race", Action<GameProgress> change = null, int track = 0) {
+		Brazil(change);
+		for (int i = 0; i < track; i++) Player.Click("levels/Next");
+		Player.Click("Select");
+		Player.Wait(2.5f);
+		Player.Click(mode);
+		Player.Click("LevelSelect");
+		Player.Wait(3.5f);
+	}
+
+	// A race as the player starts it: the tutorial by the first Play, any other mode through the
+	// garage to StartRace, with the track and mode opened in the save. Returns after the track's
+	// first frame.
+	public static void Race(RaceModes mode, Action<GameProgress> change = null, int track = 0) {
+		if (mode == RaceModes.Tutorial) {
+			Garage(change);
+			Player.Click("Play");
+		} else {
+			CarStage(mode.ToString(), p => {
+				p.Levels[track].LevelUnlock = true;
+				Props(p, mode, track).ChallengeUnlock = true;
+				if (change != null) change(p);
+			}, track);
+			Player.Click("StartRace");
+		}
+		string scene = "Brazil_Track" + (track + 1);
+		for (int i = 0; i < 90 && Application.loadedLevelName != scene; i++) Player.Frame();
+		Assert.Equal(scene, Application.loadedLevelName);
+		Player.Frame();
+	}
+
+	// The track's props of that mode.
+	public static RaceMode Props(GameProgress p, RaceModes mode, int track = 0) {
+		foreach (List<RaceMode> modes in p.Levels[track].TrackProps.Values) {
+			foreach (RaceMode m in modes) {
+				if (m.RaceModeName == mode) return m;
+			}
+		}
+		return null;
 	}
 
 	// The text of the named label, null when nothing of that name is on screen.

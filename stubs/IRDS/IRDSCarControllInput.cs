@@ -2,9 +2,10 @@
  * Stand-in for the racing package's IRDSCarControllInput. Each fixed step it speeds the car up by
  * the drivetrain's torque toward topSpeedLimit while the race runs and the throttle is on, lets a
  * speed above the limit (a nitro impulse) fade slowly, slows it by the brake inputs, and moves it
- * along the loop at that speed, shifted sideways by the steering input, facing the way it goes.
- * The speed is read back from the rigidbody's velocity, so impulses and stops made there are kept;
- * a position moved from outside is taken back onto the loop.
+ * along the loop at that speed, shifted sideways by the steering input, facing the way it goes;
+ * the velocity carries that sideways shift too. The speed is read back from the rigidbody's
+ * velocity, so impulses and stops made there are kept; a position moved from outside is taken
+ * back onto the loop.
  */
 using UnityEngine;
 
@@ -119,9 +120,10 @@ public class IRDSCarControllInput : MonoBehaviour
 		}
 		speed = Mathf.Max(0f, speed - (brakeInput + handBrakeInput) * brakeDeceleration * dt);
 		distance += speed * dt;
+		float lastSide = side;
 		side = Mathf.Clamp(side + steerInput * steerSpeed * dt, -roadHalfWidth, roadHalfWidth);
 		Move();
-		rigidbody.velocity = transform.forward * speed;
+		rigidbody.velocity = transform.forward * speed + transform.right * (side - lastSide) / dt;
 	}
 
 	void Move()

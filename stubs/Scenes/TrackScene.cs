@@ -11,6 +11,8 @@ public static class TrackScene {
 	static readonly float[] topSpeeds = { 15f, 16f, 17f, 18f, 15.5f };
 	const int waypointCount = 16;
 	const float radius = 33.5f;
+	// Coin points in each block: a race on the line takes more than the highest Coins target, 210.
+	const int coinPoints = 25;
 
 	public static void Build() {
 		Settings();
@@ -43,28 +45,14 @@ public static class TrackScene {
 		UI();
 	}
 
-	// Without the garage's settings (the scene entered straight) they are made from the saved selection.
+	// Without the garage's settings (the scene entered straight) the racing package's defaults are used.
 	static void Settings() {
-		if (Object.FindObjectOfType(typeof(IRDSLevelLoadVariables)) != null) {
-			return;
+		if (Object.FindObjectOfType(typeof(IRDSLevelLoadVariables)) == null) {
+			new GameObject("LevelLoadVariables").AddComponent<IRDSLevelLoadVariables>();
 		}
-		IRDSLevelLoadVariables settings = new GameObject("LevelLoadVariables").AddComponent<IRDSLevelLoadVariables>();
-		DataManager.Load();
-		GameProgress progress = GameManager.Progress;
-		if (progress.Cars.Count == 0) {
-			return;
-		}
-		Car car = progress.Cars[progress.SelectedCarId];
-		settings.selectedCar = car.CarName;
-		settings.carsFolders[0] = "Cars/" + car.CarType;
-		int opponent = (progress.SelectedCarId + 1) % 5 == 0 ? progress.SelectedCarId - 1 : progress.SelectedCarId + 1;
-		settings.carsDrivers[0].car = progress.Cars[opponent].CarName;
-		settings.assignCarsToAIDrivers = progress.RaceMode == RaceModes.Coins || progress.RaceMode == RaceModes.OneVsOne;
-		settings.numberOfAiCars = progress.RaceMode == RaceModes.Race ? 3 : settings.assignCarsToAIDrivers ? 1 : 0;
-		settings.gridPosNumber = settings.numberOfAiCars;
 	}
 
-	// The waypoint loop round the origin and, on it, eight coin blocks of five hidden points each.
+	// The waypoint loop round the origin and, on it, eight coin blocks of hidden points along the line.
 	static void Loop() {
 		GameObject waypoints = new GameObject("Waypoints");
 		waypoints.tag = "Waypoints";
@@ -78,9 +66,9 @@ public static class TrackScene {
 		center.tag = "TrackCenter";
 		for (int b = 0; b < waypointCount / 2; b++) {
 			GameObject block = SceneSetup.Child(center, "CoinsBlock" + b);
-			for (int c = 0; c < 5; c++) {
+			for (int c = 0; c < coinPoints; c++) {
 				GameObject point = SceneSetup.Child(block, "CoinPoint" + c);
-				point.transform.position = Vector3.Lerp(points[2 * b], points[2 * b + 1], 0.1f + 0.2f * c);
+				point.transform.position = Vector3.Lerp(points[2 * b], points[2 * b + 1], (c + 0.5f) / coinPoints);
 				point.AddComponent<MeshRenderer>();
 			}
 			block.AddComponent<CoinsBlockManager>();
@@ -212,12 +200,12 @@ public static class TrackScene {
 		p.boosts = Panel(root, "Boosts", true);
 		b.skipBoost = SceneSetup.Button(p.boosts, "Skip", SceneSetup.Tex("skip"));
 		l.boostGems = SceneSetup.Label(p.boosts, "BoostGems", "0");
-		b.boost1 = SceneSetup.Button(p.boosts, "1stPlace", t.boost1Gris);
-		b.boost2 = SceneSetup.Button(p.boosts, "FullNitro", t.boost2Gris);
-		b.boost3 = SceneSetup.Button(p.boosts, "xNitro", t.boost3Gris);
-		b.boost4 = SceneSetup.Button(p.boosts, "ExtraTime", t.boost4Gris);
-		b.boost5 = SceneSetup.Button(p.boosts, "x2Coins", t.boost5Gris);
-		b.boost6 = SceneSetup.Button(p.boosts, "Faster", t.boost6Gris);
+		b.boost1 = SceneSetup.Button(p.boosts, "1stPlace", SceneSetup.Tex("1stPlace"));
+		b.boost2 = SceneSetup.Button(p.boosts, "FullNitro", SceneSetup.Tex("FullNitro"));
+		b.boost3 = SceneSetup.Button(p.boosts, "xNitro", SceneSetup.Tex("xNitro"));
+		b.boost4 = SceneSetup.Button(p.boosts, "ExtraTime", SceneSetup.Tex("ExtraTime"));
+		b.boost5 = SceneSetup.Button(p.boosts, "x2Coins", SceneSetup.Tex("x2Coins"));
+		b.boost6 = SceneSetup.Button(p.boosts, "Faster", SceneSetup.Tex("Faster"));
 
 		// The pause menu and the count back after it.
 		p.pause = Panel(root, "PauseMenu", false);

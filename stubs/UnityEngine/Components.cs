@@ -80,6 +80,8 @@ namespace UnityEngine
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		internal bool playing;
+		// Played in Reverse by ActiveAnimation: its object is out of view, though still active.
+		internal bool outOfView;
 
 		public AnimationState this[string name] {
 			get {

@@ -43,9 +43,9 @@ namespace UnityEngine
 			return list;
 		}
 
-		// The first active object, in hierarchy order, whose name or whose path's end is name.
-		internal static GameObject Find(string name) {
-			foreach (GameObject go in Ordered()) {
+		// The first active object, in hierarchy order (or of those given), whose name or whose path's end is name.
+		internal static GameObject Find(string name, List<GameObject> among = null) {
+			foreach (GameObject go in among ?? Ordered()) {
 				if (go.name == name || go.transform.Path().EndsWith("/" + name)) return go;
 			}
 			return null;

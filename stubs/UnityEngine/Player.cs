@@ -65,8 +65,19 @@ namespace UnityEngine
 			for (int i = 0; i < frames && !Engine.quit; i++) Engine.Frame();
 		}
 
-		// The first active object whose name, or whose path's end, is name.
-		public static GameObject Find(string name) { return Engine.Find(name); }
+		// The first object on screen whose name, or whose path's end, is name.
+		public static GameObject Find(string name) { return Engine.Find(name, Shown()); }
+
+		// Active objects, less those under a panel played out of view.
+		static List<GameObject> Shown() {
+			return Engine.Ordered().FindAll(go => {
+				for (Transform t = go.transform; t != null; t = t.parent) {
+					Animation a = t.GetComponent<Animation>();
+					if (a != null && a.outOfView) return false;
+				}
+				return true;
+			});
+		}
 
 		static GameObject Target(string name) {
 			GameObject go = Find(name);
@@ -126,7 +137,7 @@ namespace UnityEngine
 		public static string Show() {
 			StringBuilder b = new StringBuilder();
 			b.Append("Scene: ").Append(Application.loadedLevelName).Append('\n');
-			foreach (GameObject go in Engine.Ordered()) {
+			foreach (GameObject go in Shown()) {
 				StringBuilder parts = new StringBuilder();
 				foreach (Component c in go.components) {
 					Behaviour shown = c as Behaviour;
