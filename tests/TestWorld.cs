@@ -8,11 +8,18 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 [CollectionDefinition("World")]
-public class WorldCollection { }
+public class WorldCollection : ICollectionFixture<WorldCollection.PrefsFile>
+{
+	// Removes the tests' preferences file when the tests end.
+	public class PrefsFile : IDisposable
+	{
+		public void Dispose() { File.Delete(TestWorld.prefsFile); }
+	}
+}
 
 public static class TestWorld
 {
-	static readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId + ".txt");
+	internal static readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId + ".txt");
 
 	// Empty saved preferences and a new progress.
 	public static void Fresh() {
