@@ -24,7 +24,7 @@ public class iTween : MonoBehaviour {
 	}
 
 	public static void MoveAdd(GameObject target, Hashtable args) {
-		Launch(target, Kind.Move, HashVector(args), HashTime(args), HashWorld(args), false);
+		Launch(target, Kind.Move, HashVector(args), HashFloat(args, "time"), HashWorld(args), false);
 	}
 
 	public static void RotateAdd(GameObject target, Vector3 amount, float time) {
@@ -32,7 +32,7 @@ public class iTween : MonoBehaviour {
 	}
 
 	public static void RotateAdd(GameObject target, Hashtable args) {
-		Launch(target, Kind.Rotate, HashVector(args), HashTime(args), HashWorld(args), false);
+		Launch(target, Kind.Rotate, HashVector(args), HashFloat(args, "time"), HashWorld(args), false);
 	}
 
 	public static void RotateTo(GameObject target, Vector3 rotation, float time) {
@@ -64,15 +64,11 @@ public class iTween : MonoBehaviour {
 	}
 
 	static Vector3 HashVector(Hashtable args) {
-		return new Vector3(HashFloat(args, "x"), HashFloat(args, "y"), HashFloat(args, "z"));
+		return new Vector3(HashFloat(args, "x"), HashFloat(args, "y"), 0f);
 	}
 
 	static float HashFloat(Hashtable args, string key) {
 		return args.Contains(key) ? System.Convert.ToSingle(args[key]) : 0f;
-	}
-
-	static float HashTime(Hashtable args) {
-		return args.Contains("time") ? System.Convert.ToSingle(args["time"]) : 1f;
 	}
 
 	static bool HashWorld(Hashtable args) {

@@ -360,6 +360,18 @@ public class GarageTests
 		car.ApplyUpgrade("TopSpeed");
 		Assert.Equal(1000, P.Money);
 		Assert.Equal(speed, car.CarProps["TopSpeed"]);
+		Car locked = P.Cars[1];
+		string saved = PlayerPrefs.GetString("TW");
+		P.Money = locked.Price - 1;
+		locked.BuyWeapon();
+		Assert.Equal(locked.Price - 1, P.Money);
+		Assert.Equal(CarState.Locked, locked.CarState);
+		P.Money = locked.Price + 5;
+		locked.BuyWeapon();
+		Assert.Equal(5, P.Money);
+		Assert.Equal(CarState.Purchased, locked.CarState);
+		Assert.False(locked.Purchased);
+		Assert.Equal(saved, PlayerPrefs.GetString("TW"));
 	}
 
 	[Fact]

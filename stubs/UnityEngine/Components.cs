@@ -48,7 +48,6 @@ namespace UnityEngine
 	public partial class AudioClip : Object
 	{
 		public float length;
-		public AudioClip() { }
 	}
 
 	public partial class AudioSource : Behaviour
@@ -61,7 +60,6 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = clip != null; }
-		public void Stop() { playing = false; }
 		public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
 	}
 
@@ -72,38 +70,30 @@ namespace UnityEngine
 
 	public partial class AnimationState
 	{
-		public string name;
 		public float time;
 	}
 
 	public partial class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		internal bool playing;
 
 		public AnimationState this[string name] {
 			get {
 				AnimationState s;
 				if (!states.TryGetValue(name, out s)) {
 					s = new AnimationState();
-					s.name = name;
 					states[name] = s;
 				}
 				return s;
 			}
 		}
-		public bool isPlaying { get { return playing; } }
-		public bool Play() { playing = true; return true; }
-		public bool Play(string name) { this[name].time = 0; playing = true; return true; }
+		public void Play() { }
 	}
 
 	public partial class ParticleSystem : Component
 	{
 		public bool enableEmission = true;
-		internal bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Play() { }
 	}
 
 	public partial class GUIText : Behaviour
@@ -112,15 +102,10 @@ namespace UnityEngine
 		public Color color = Color.white;
 	}
 
-	public partial class Renderer : Component
+	public partial class MeshRenderer : Component
 	{
 		public bool enabled = true;
 	}
 
-	public partial class MeshRenderer : Renderer { }
-
-	public partial class Texture : Object
-	{
-		public Texture() { }
-	}
+	public partial class Texture : Object { }
 }

@@ -114,9 +114,9 @@ namespace UnityEngine
 			return received;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName) {
+		internal static void StopCoroutines(MonoBehaviour owner) {
 			foreach (Coroutine co in coroutines) {
-				if (ReferenceEquals(co.owner, owner) && (methodName == null || co.methodName == methodName)) co.done = true;
+				if (ReferenceEquals(co.owner, owner)) co.done = true;
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace UnityEngine
 			MonoBehaviour mb = comp as MonoBehaviour;
 			if (mb != null) {
 				if (mb.onEnabled) { mb.onEnabled = false; Call(mb, "OnDisable"); }
-				StopCoroutines(mb, null);
+				StopCoroutines(mb);
 				invokes.RemoveAll(i => ReferenceEquals(i.owner, mb));
 			}
 			comp.destroyed = true;
@@ -266,7 +266,7 @@ namespace UnityEngine
 		// Replaces the scene: objects kept with DontDestroyOnLoad stay unless everything goes.
 		internal static void LoadScene(string name, bool everything) {
 			if (!Scenes.Exists(name)) {
-				Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+				Debug.LogError("No scene named " + name);
 				return;
 			}
 			foreach (GameObject go in objects.ToArray()) {

@@ -17,10 +17,9 @@ namespace UnityEngine
 		internal bool keepOnLoad;
 		Transform transformRef;
 
-		public string tag = "Untagged";
+		public string tag = string.Empty;
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			transformRef = new Transform();
@@ -32,7 +31,7 @@ namespace UnityEngine
 		public Transform transform { get { return transformRef; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfValue; } }
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get {
 				if (!activeSelfValue || destroyed) return false;
 				Transform p = transformRef.parent;
@@ -41,8 +40,6 @@ namespace UnityEngine
 		}
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public void SetActive(bool value) {
 			if (activeSelfValue == value) return;
@@ -66,13 +63,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component {
 			foreach (Component c in components) {
 				if (c is T && !c.destroyed) return (T)c;
-			}
-			return null;
-		}
-
-		public Component GetComponent(Type type) {
-			foreach (Component c in components) {
-				if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			}
 			return null;
 		}
@@ -111,25 +101,21 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			bool received = Engine.Deliver(this, methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver) {
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+				Debug.LogError("Nothing receives SendMessage " + methodName);
 			}
 		}
 
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) {
+		public void BroadcastMessage(string methodName, SendMessageOptions options) {
 			bool received = false;
 			foreach (Transform t in GetComponentsInChildren<Transform>(false)) {
-				received |= Engine.Deliver(t.gameObject, methodName, value);
+				received |= Engine.Deliver(t.gameObject, methodName, null);
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver) {
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+				Debug.LogError("Nothing receives BroadcastMessage " + methodName);
 			}
 		}
 
@@ -141,8 +127,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 	}
 
 	public partial class Component : Object
@@ -153,23 +137,15 @@ namespace UnityEngine
 		public Transform transform { get { return gameObjectRef.transform; } }
 		public override string name { get { return gameObjectRef.name; } set { gameObjectRef.name = value; } }
 		public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
-		public Collider collider { get { return gameObjectRef.collider; } }
-		public Rigidbody rigidbody { get { return gameObjectRef.rigidbody; } }
-		public Camera camera { get { return gameObjectRef.camera; } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T>() where T : Component { return gameObjectRef.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : Component { return gameObjectRef.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return gameObjectRef.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return gameObjectRef.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() where T : Component { return gameObjectRef.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName) { gameObjectRef.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObjectRef.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObjectRef.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectRef.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { gameObjectRef.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObjectRef.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { gameObjectRef.BroadcastMessage(methodName, value, options); }
 	}
 
 	public partial class Behaviour : Component

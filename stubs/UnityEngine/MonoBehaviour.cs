@@ -10,30 +10,25 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
-		internal string methodName;
 		internal object waitFor;
 		internal int resumeFrame;
 		internal float resumeTime;
 		internal bool done;
 	}
 
-	public partial class AsyncOperation : YieldInstruction
+	public partial class AsyncOperation
 	{
 		internal bool done;
-		public bool isDone { get { return done; } }
-		public float progress { get { return done ? 1f : 0f; } }
 	}
 
 	public partial class MonoBehaviour : Behaviour
@@ -60,7 +55,7 @@ namespace UnityEngine
 				onEnabled = false;
 				Engine.Call(this, "OnDisable");
 			}
-			if (!active) Engine.StopCoroutines(this, null);
+			if (!active) Engine.StopCoroutines(this);
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) {
@@ -74,13 +69,10 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName) {
 			MethodInfo m = Engine.Method(GetType(), methodName);
-			Coroutine co = StartCoroutine((IEnumerator)m.Invoke(this, null));
-			co.methodName = methodName;
-			return co;
+			return StartCoroutine((IEnumerator)m.Invoke(this, null));
 		}
 
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 
 		public void Invoke(string methodName, float time) {
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, time = Time.time + time, rate = -1 });
@@ -92,8 +84,5 @@ namespace UnityEngine
 
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this)); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

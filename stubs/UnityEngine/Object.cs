@@ -27,12 +27,10 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) {
+		public static void Destroy(Object obj) {
 			if (obj == null) return;
-			Engine.QueueDestroy(obj, t);
+			Engine.QueueDestroy(obj, 0f);
 		}
 
 		public static void DontDestroyOnLoad(Object target) {
@@ -47,16 +45,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public static Object[] FindObjectsOfType(Type type) {
-			List<Object> found = new List<Object>();
-			foreach (GameObject go in Engine.Ordered()) {
-				foreach (Component c in go.components) {
-					if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
-				}
-			}
-			return found.ToArray();
 		}
 
 		public static Object Instantiate(Object original) {

@@ -9,20 +9,17 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Impulse }
 
 	public partial struct Ray
 	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		internal Vector3 origin, direction;
+		internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
 
 	public partial struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public partial struct ContactPoint
@@ -37,9 +34,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public partial class Collider : Component
@@ -75,7 +69,6 @@ namespace UnityEngine
 
 	public partial class SphereCollider : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f;
 
 		internal float WorldRadius {
@@ -86,7 +79,7 @@ namespace UnityEngine
 		}
 
 		internal override void Bounds(out Vector3 c, out Vector3 e) {
-			c = transform.TransformPoint(center);
+			c = transform.position;
 			float r = WorldRadius;
 			e = new Vector3(r, r, r);
 		}
@@ -98,19 +91,10 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public float mass = 1f;
-		public float drag;
 		public float angularDrag = 0.05f;
-		public bool isKinematic;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) {
-			switch (mode) {
-				case ForceMode.Impulse: velocity += force / mass; break;
-				case ForceMode.VelocityChange: velocity += force; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				default: velocity += force / mass * Time.fixedDeltaTime; break;
-			}
-		}
+		// An impulse, the only mode the game uses: the velocity changes by force / mass.
+		public void AddForce(Vector3 force, ForceMode mode) { velocity += force / mass; }
 		public Vector3 GetPointVelocity(Vector3 worldPoint) { return velocity; }
 	}
 
@@ -140,14 +124,10 @@ namespace UnityEngine
 					best = t;
 					found = true;
 					hitInfo.collider = c;
-					hitInfo.distance = t;
-					hitInfo.point = ray.origin + ray.direction * t;
 				}
 			}
 			return found;
 		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, -1); }
 
 		static bool Hit(Ray ray, Collider c, out float t) {
 			Vector3 center, ext;

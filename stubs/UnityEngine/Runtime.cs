@@ -18,20 +18,15 @@ namespace UnityEngine
 		static float scale = 1f;
 
 		public static float time { get { return now; } }
-		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : delta; } }
-		public static float fixedDeltaTime { get { return 1f / 30f; } }
+		public static float deltaTime { get { return inFixedStep ? 1f / 30f : delta; } }
 		public static float realtimeSinceStartup { get { return realtime; } }
 		public static float timeScale { get { return scale; } set { scale = value; } }
 
 		internal static void Reset() { now = 0; delta = 0; realtime = 0; scale = 1f; inFixedStep = false; }
 	}
 
-	public enum KeyCode
-	{
-		None, Escape, Space, Return, Backspace, Tab,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		LeftArrow, RightArrow, UpArrow, DownArrow
-	}
+	// The keys the game reads; the player's key command names them.
+	public enum KeyCode { Escape, A, E, F }
 
 	public static partial class Input
 	{
@@ -49,13 +44,8 @@ namespace UnityEngine
 		internal static void Reset() { EndFrame(); mouse = Vector3.zero; accel = Vector3.zero; }
 	}
 
-	public enum SystemLanguage
-	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English,
-		Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian,
-		Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
-		Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, Unknown
-	}
+	// The four languages the game has texts for; any other is Unknown.
+	public enum SystemLanguage { English, Spanish, Portuguese, Russian, Unknown }
 
 	public static partial class Application
 	{
@@ -77,15 +67,13 @@ namespace UnityEngine
 
 		public static SystemLanguage systemLanguage {
 			get {
-				CultureInfo c = CultureInfo.CurrentCulture;
-				switch (c.Name.Split('-')[0]) {
+				switch (CultureInfo.CurrentCulture.Name.Split('-')[0]) {
 					case "en": return SystemLanguage.English;
 					case "es": return SystemLanguage.Spanish;
 					case "pt": return SystemLanguage.Portuguese;
 					case "ru": return SystemLanguage.Russian;
 				}
-				SystemLanguage l;
-				return Enum.TryParse(c.EnglishName.Split(' ')[0], out l) ? l : SystemLanguage.Unknown;
+				return SystemLanguage.Unknown;
 			}
 		}
 	}
@@ -93,7 +81,6 @@ namespace UnityEngine
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static partial class Screen
@@ -152,7 +139,7 @@ namespace UnityEngine
 			return b.ToString();
 		}
 
-		public static void Save() {
+		static void Save() {
 			StringBuilder b = new StringBuilder();
 			foreach (KeyValuePair<string, string> p in Values) b.Append(Escape(p.Key)).Append('\t').Append(Escape(p.Value)).Append('\n');
 			File.WriteAllText(file, b.ToString());
@@ -164,22 +151,21 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 
-		public static string GetString(string key) { return GetString(key, string.Empty); }
-		public static string GetString(string key, string defaultValue) {
+		// A missing key reads as empty, 0 or 0f.
+		public static string GetString(string key) {
 			string v;
-			return Values.TryGetValue(key, out v) ? v : defaultValue;
+			return Values.TryGetValue(key, out v) ? v : string.Empty;
 		}
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) {
+		public static int GetInt(string key) {
 			int i;
-			return int.TryParse(GetString(key, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : defaultValue;
+			int.TryParse(GetString(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out i);
+			return i;
 		}
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) {
+		public static float GetFloat(string key) {
 			float f;
-			return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : defaultValue;
+			float.TryParse(GetString(key), NumberStyles.Float, CultureInfo.InvariantCulture, out f);
+			return f;
 		}
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
 		// Also re-reads where the file is, so a new PLAYERPREFS_FILE takes effect.
 		public static void DeleteAll() {
