@@ -13,11 +13,11 @@ public class IRDSCarControllInput : MonoBehaviour
 {
 	public float topSpeedLimit = 15f;
 	public float ah = 30f;
-	public float brakeDeceleration = 12f;
-	public float steerSpeed = 3f;
-	public float roadHalfWidth = 2.5f;
+	float brakeDeceleration = 12f;
+	float steerSpeed = 3f;
+	float roadHalfWidth = 2.5f;
 	/// <summary>How fast a speed above the limit fades back to it, per second.</summary>
-	public float nitroFade = 0.1f;
+	float nitroFade = 0.1f;
 
 	internal bool carPilot;
 	internal float distance;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class IRDSDrivetrain : MonoBehaviour
 {
-	public float maxTorque = 4000f;
+	float maxTorque = 4000f;
 
 	public float GetMaxTorque()
 	{

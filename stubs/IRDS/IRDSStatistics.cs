@@ -11,10 +11,10 @@ using System.Collections.Generic;
 public class IRDSStatistics : MonoBehaviour
 {
 	public int laps = 3;
-	public float gridGap = 6f;
-	public float laneOffset = 0.6f;
+	float gridGap = 6f;
+	float laneOffset = 0.6f;
 	/// <summary>Top speed factor of an AI car on each grid slot.</summary>
-	public float[] aiSpeedFactors = new float[] { 0.9f, 0.88f, 1.04f, 0.95f };
+	float[] aiSpeedFactors = new float[] { 0.9f, 0.88f, 1.04f, 0.95f };
 	/// <summary>Car names to pick AI cars from, when the drivers are not assigned.</summary>
 	public string[] carNames = new string[0];
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class IRDSWheel : MonoBehaviour
 {
-	public float springForceRatio = 1f;
+	float springForceRatio = 1f;
 
 	public float GetSpringForceRatio()
 	{

@@ -33,7 +33,7 @@ namespace UnityEngine
 			Engine.QueueDestroy(obj, 0f);
 		}
 
-		public static void DontDestroyOnLoad(Object target) {
+		internal static void DontDestroyOnLoad(Object target) {
 			GameObject go = target as GameObject ?? (target as Component).gameObject;
 			go.transform.root.gameObject.keepOnLoad = true;
 		}

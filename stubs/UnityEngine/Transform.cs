@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		internal Transform root { get { return parentRef == null ? this : parentRef.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
+		internal Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		internal Vector3 lossyScale {
