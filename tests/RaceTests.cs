@@ -7,8 +7,13 @@ using static TestWorld;
 // The race scenes as the player reaches them: through the intro and the garage to StartRace (the
 // tutorial by the first Play), then "<Country>_Track<N>" played.
 [Collection("World")]
-public class RaceTests
+public class RaceTests : IDisposable
 {
+	// No race logs an error.
+	public void Dispose() {
+		Assert.Empty(Player.Errors);
+	}
+
 	static List<IRDSCarControllerAI> Drivers() {
 		return ((IRDSStatistics)UnityEngine.Object.FindObjectOfType(typeof(IRDSStatistics))).GetAllDriversList();
 	}
@@ -59,13 +64,18 @@ public class RaceTests
 			Assert.InRange(Vector3.Distance(new Vector3(o.position.x, 0, o.position.z), waypoint), 0f, 2.01f);
 		}
 
-		Race(RaceModes.Coins);
-		Assert.Equal(40, GameManager.Progress.CoinsToCollect);
-		Assert.Equal(0f, GameManager.Progress.CollectedCoins);
-		Transform coins = GameObject.Find("Obstacles").transform;
-		Assert.Equal(100, coins.childCount);
-		Assert.Equal(4, new List<Transform>(Array.ConvertAll(coins.GetComponentsInChildren<Transform>(), c => c)).FindAll(c => c.tag == "obstacle").Count);
-		foreach (MeshRenderer r in GameObject.Find("TrackCenter").GetComponentsInChildren<MeshRenderer>()) Assert.False(r.enabled);
+		// The layout is random: in some, a coin lies under a starting car and is taken at once.
+		for (int i = 0; i < 10; i++) {
+			Assert.Empty(Player.Errors);
+			Race(RaceModes.Coins);
+			Assert.Equal(40, GameManager.Progress.CoinsToCollect);
+			Assert.Equal(0f, GameManager.Progress.CollectedCoins);
+			Transform coins = GameObject.Find("Obstacles").transform;
+			Assert.Equal(100, coins.childCount);
+			Assert.Equal(4, new List<Transform>(Array.ConvertAll(coins.GetComponentsInChildren<Transform>(true), c => c)).FindAll(c => c.tag == "obstacle").Count);
+			foreach (MeshRenderer r in GameObject.Find("TrackCenter").GetComponentsInChildren<MeshRenderer>()) Assert.False(r.enabled);
+			Player.Wait(3f);
+		}
 	}
 
 	// Job 18: boosts show after 2 s, each on its own look; 1stPlace swaps the grid places, each takes its gems, adds 3 s

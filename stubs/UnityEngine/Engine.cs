@@ -1,6 +1,6 @@
 /*
- * The engine stand-in's world: every live object, the frame loop (fixed steps with physics,
- * Start, Update, invokes, coroutines, LateUpdate, then destruction and scene loads at the end of
+ * The engine stand-in's world: every live object, the frame loop (Start, fixed steps with
+ * physics, Update, invokes, coroutines, LateUpdate, then destruction and scene loads at the end of
  * the frame), message delivery by reflection, and scene loading from stubs/Scenes.
  */
 using System;
@@ -174,6 +174,16 @@ namespace UnityEngine
 			Time.delta = step * Time.timeScale;
 			Time.now += Time.delta;
 
+			for (bool more = true; more; ) {
+				more = false;
+				foreach (MonoBehaviour mb in Behaviours()) {
+					if (!mb.started && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy) {
+						mb.started = more = true;
+						Call(mb, "Start");
+					}
+				}
+			}
+
 			fixedTime += Time.delta;
 			while (fixedTime >= step - 1e-6f) {
 				fixedTime -= step;
@@ -183,12 +193,6 @@ namespace UnityEngine
 				Physics.Step();
 			}
 
-			foreach (MonoBehaviour mb in Behaviours()) {
-				if (!mb.started && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy) {
-					mb.started = true;
-					Call(mb, "Start");
-				}
-			}
 			Run("Update", true);
 
 			foreach (Invocation inv in invokes.ToArray()) {
