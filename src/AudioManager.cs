@@ -62,9 +62,9 @@ public class AudioManager : MonoBehaviour {
     
     void PlayBGM()
     {
+        _audio = gameObject.AddComponent<AudioSource>();
         if(audios.bgm != null)
         {
-            _audio = gameObject.AddComponent<AudioSource>();
             _audio.clip = audios.bgm;
             _audio.loop = true;            
             _audio.Play();

@@ -67,6 +67,9 @@ public class CameraControll : MonoBehaviour {
 			target = null;
 			return;
 		}
+		if (target == null) {
+			return;
+		}
 
 		CameraPanning ();
 	}

@@ -52,7 +52,7 @@ public class CameraPanning: MonoBehaviour {
 		cam.position -= currentRotation * Vector3.forward * distance;
 
 		// set the height of the camera
-		cam.position = new Vector3(transform.position.x,currentHeight,transform.position.z);
+		cam.position = new Vector3(cam.position.x,currentHeight,cam.position.z);
 
 		// always look at the target
 		cam.LookAt (target);

@@ -63,6 +63,7 @@ public class FacebookShare : MonoBehaviour {
 			DataManager.Save();
 		} else {
 			label.text = "Error";
+			gameObject.collider.enabled = true;
 		}
 	}
 	

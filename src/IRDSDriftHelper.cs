@@ -279,6 +279,7 @@ public class IRDSDriftHelper : MonoBehaviour
 		{
 			soundController.engineVolumeMultiplier = 0f;
 			nitroEffect.SetActive(false);
+			steerValue = 0f;
 			carInput.setSteerInput(0f);
 			carInput.setThrottleInput(0f);
 			
@@ -318,7 +319,7 @@ public class IRDSDriftHelper : MonoBehaviour
             ai.FlipCar();
         }
 
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && carInput.GetCarPilot() == true)
         {
 			GameObject.FindWithTag("EPM").SendMessage("RaceEnd");
         }

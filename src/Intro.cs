@@ -40,7 +40,7 @@ public class Intro : MonoBehaviour {
 	
 	IEnumerator ShowNextScene () {
 		yield return new WaitForSeconds(timeShowingIntro);
-		if(nextScene != null) {
+		if(!string.IsNullOrEmpty(nextScene)) {
 			GameManager.Progress.Country = string.Empty;
 			DataManager.Save();
 			Application.LoadLevel(nextScene);

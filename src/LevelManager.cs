@@ -183,8 +183,8 @@ public class LevelManager : MonoBehaviour {
 	public Animation garage;
 	public GameObject carLight;
 	/// <summary>
-	/// Saved in Start and restored in Play, so the paired -12/+12 MoveAdd offsets always start from
-	/// the same height.
+	/// Saved in Start and restored in Play and CloseIAP, so the paired -12/+12 MoveAdd offsets
+	/// always start from the same height.
 	/// </summary>
 	Vector3 baseOrgPos;
 	string opponentCar;
@@ -372,6 +372,7 @@ public class LevelManager : MonoBehaviour {
 	void CloseIAP(GameObject button) {
 		panels.iap.SendMessage("Init",SendMessageOptions.DontRequireReceiver);
 		panels.iap.SetActive(false);
+		baseObj.transform.position = baseOrgPos;
 		Init();
 	}
 	
@@ -441,7 +442,7 @@ public class LevelManager : MonoBehaviour {
 	void ShowRate() {
 		panels.start.SetActive(false);
 		panels.rate.SetActive(true);
-		ActiveAnimation.Play(panels.config.GetComponent<Animation>(),AnimationOrTween.Direction.Forward);
+		ActiveAnimation.Play(panels.rate.GetComponent<Animation>(),AnimationOrTween.Direction.Forward);
 	}
 	/// <summary>
 	/// Only a positive RateTime is reset to -5, so a negative count is kept. Saving here persists
@@ -557,7 +558,7 @@ public class LevelManager : MonoBehaviour {
 			}
 			return;
 		}
-        if (GameManager.Progress.Country != null) {
+        if (!string.IsNullOrEmpty(GameManager.Progress.Country)) {
             labels.ads.SetActive(true);
 		} else {
 			labels.ads.SetActive(false);
@@ -587,7 +588,7 @@ public class LevelManager : MonoBehaviour {
 			baseObj.transform.Rotate(Vector3.up * Time.deltaTime * 5);
 		}
 		
-		if (Input.GetKeyDown(KeyCode.A)) {
+		if (Input.GetKeyDown(KeyCode.A) && globusObj != null) {
 			iTween.RotateTo(globusObj, new Vector3(0f, globusObj.transform.eulerAngles.y, 0f), 1f);
 		}
 		
@@ -898,6 +899,7 @@ public class LevelManager : MonoBehaviour {
 	void Home(GameObject button) {
 		button = null;
 		StopAllCoroutines();
+		CancelInvoke();
 		AudioManager.Play2D("GarageOut");
 		if (globusObj != null) {
 			Destroy(globusObj.transform.parent.gameObject);

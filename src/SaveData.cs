@@ -39,8 +39,7 @@ public class SaveData : MonoBehaviour
 
 	void GetOwnedCars()
 	{
-		string ownedCarsString = PlayerPrefs.GetString ("OwnedCars");
-		ownedCarsString = "5|3|1|6|4|0";
+		string ownedCarsString = PlayerPrefs.GetString ("OwnedCars", "5|3|1|6|4|0");
 		// Entries stay strings and sort as text, so "5|3|1" becomes "1", "3", "5", and "10" would
 		// sort before "2".
 		ownedCars = new List<string> (ownedCarsString.Split ('|'));
@@ -49,8 +48,7 @@ public class SaveData : MonoBehaviour
 
 	void GetCurrentCar()
 	{
-		currentCar = PlayerPrefs.GetInt ("CurrentCar");
-		currentCar = 1;
+		currentCar = PlayerPrefs.GetInt ("CurrentCar", 1);
 	}
 
 	public static void SetCurrentCar(int car)

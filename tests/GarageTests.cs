@@ -466,6 +466,14 @@ public class GarageTests
 		Assert.Equal(0f, AudioListener.volume);
 		AudioManager.Play2D("Click");
 		Assert.Equal(played, music.oneShots.Count);
+
+		// A manager without music still plays its effects, on its own source.
+		P.SfxOnOff = true;
+		AudioManager quiet = new GameObject("Quiet").AddComponent<AudioManager>();
+		quiet.audios.click = music.clip;
+		Player.Frame();
+		AudioManager.Play2D("Click");
+		Assert.Single(quiet.GetComponent<AudioSource>().oneShots);
 		Assert.Empty(Player.Errors);
 	}
 
@@ -494,5 +502,8 @@ public class GarageTests
 		Assert.Equal(SaveData.car.GetComponent<CarProps>().price, SaveData.carPrice);
 		SaveData.SetCurrentCar(4);
 		Assert.Equal(4, PlayerPrefs.GetInt("CurrentCar"));
+		// The next garage start keeps the saved car.
+		Player.Start("[1]Garage");
+		Assert.Equal(4, SaveData.currentCar);
 	}
 }

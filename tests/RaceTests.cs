@@ -484,7 +484,10 @@ public class RaceTests : IDisposable
 	[Fact]
 	public void BillboardAndMinimapViewport() {
 		Race(RaceModes.Race);
+		// The fly-around cut short hands the camera to the car.
+		Camera.main.GetComponent<CameraControll>()._StartRace();
 		Player.Wait(1f);
+		Assert.False(Camera.main.GetComponent<IRDSCarCamera>().forceFreeCamera);
 		Transform billboard = GameObject.Find("Billboard").transform;
 		Vector3 toCamera = Camera.main.transform.position - billboard.position, forward = billboard.forward;
 		toCamera.y = forward.y = 0;

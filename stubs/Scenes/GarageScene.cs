@@ -199,6 +199,7 @@ public static class GarageScene {
 		l.credits.AddComponent<BoxCollider>();
 
 		p.rate = SceneSetup.Child(ui, "rate");
+		p.rate.AddComponent<Animation>();
 		b.rate = Button(p.rate, "Rate");
 		b.closeRate = Button(p.rate, "CloseRate");
 

@@ -151,15 +151,14 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 
-		// A missing key reads as empty, 0 or 0f.
-		public static string GetString(string key) {
+		// A missing key reads as the default given, else empty, 0 or 0f.
+		public static string GetString(string key, string defaultValue = "") {
 			string v;
-			return Values.TryGetValue(key, out v) ? v : string.Empty;
+			return Values.TryGetValue(key, out v) ? v : defaultValue;
 		}
-		public static int GetInt(string key) {
+		public static int GetInt(string key, int defaultValue = 0) {
 			int i;
-			int.TryParse(GetString(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out i);
-			return i;
+			return int.TryParse(GetString(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : defaultValue;
 		}
 		public static float GetFloat(string key) {
 			float f;
