@@ -72,7 +72,7 @@ public class RaceTests : IDisposable
 			Assert.Equal(0f, GameManager.Progress.CollectedCoins);
 			Transform coins = GameObject.Find("Obstacles").transform;
 			Assert.Equal(100, coins.childCount);
-			Assert.Equal(4, new List<Transform>(Array.ConvertAll(coins.GetComponentsInChildren<Transform>(true), c => c)).FindAll(c => c.tag == "obstacle").Count);
+			Assert.Equal(4, Array.FindAll(coins.GetComponentsInChildren<Transform>(true), c => c.tag == "obstacle").Length);
 			foreach (MeshRenderer r in GameObject.Find("TrackCenter").GetComponentsInChildren<MeshRenderer>()) Assert.False(r.enabled);
 			Player.Wait(3f);
 		}
