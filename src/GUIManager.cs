@@ -1427,8 +1427,8 @@ public class GUIManager : MonoBehaviour
 								if(GameManager.Progress.CountryId < 9)
 								{
 									GameManager.Progress.CountryId += 4;
-									GameManager.Progress.Countries[(int)(GameManager.Progress.CountryId/4)].CountryUnlock = true;
-									GameManager.Progress.Country = GameManager.Progress.Countries[(int)(GameManager.Progress.CountryId/4)].Name;
+									GameManager.Progress.Countries[GameManager.Progress.CountryId/4].CountryUnlock = true;
+									GameManager.Progress.Country = GameManager.Progress.Countries[GameManager.Progress.CountryId/4].Name;
 									string challengeDatabaseKey = GameManager.Progress.Country + "_" + GameManager.Progress.Levels[GameManager.Progress.SelectedTrackId + 1].Name;
 									GameManager.Progress.Levels[GameManager.Progress.SelectedTrackId + 1].TrackProps[challengeDatabaseKey][0].ChallengeUnlock = true;
 

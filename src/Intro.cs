@@ -13,7 +13,7 @@ public class Intro : MonoBehaviour {
 	float systemMemorySize = 256;
 
 	void Awake () {
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		try {
 			processorCount = SystemInfo.processorCount;
