@@ -248,7 +248,7 @@ public class IRDSDriftHelper : MonoBehaviour
             float lastValue = Mathf.Abs(driftAngle);
 			// The Atan2 result in radians is scaled to degrees; for example, local x 5 and z 5
 			// give 45.
-			driftAngle = Mathf.Atan2(localVelocity.x, localVelocity.z) * 57.29578f;
+			driftAngle = Mathf.Atan2(localVelocity.x, localVelocity.z) * Mathf.Rad2Deg;
             
             // Drag rises only while moving forward faster than 1 and while the angle is growing.
             // With min 0, max 10 and maxDriftAngle 45, an angle of 22.5 gives drag 5, and a
