@@ -1039,9 +1039,9 @@ public class GUIManager : MonoBehaviour
 			PoolManager.Pools["Particles"].Spawn("Fireworks_green",player.transform.position + new Vector3(0f,3f, Random.Range(0,3)),Quaternion.identity);
 			AudioManager.Play2D("Fireworks");
 			yield return new WaitForSeconds(1f);
-			// isChallegeUnlock is set only on a first completion, so a replayed win shows the
+			// isChallengeUnlock is set only on a first completion, so a replayed win shows the
 			// plain win text.
-			if(isChallegeUnlock)
+			if(isChallengeUnlock)
 			{
 				labels.loseWin.text = Localization.Get("Challenge");
 			}
@@ -1138,7 +1138,7 @@ public class GUIManager : MonoBehaviour
 
 		// On a first completion, the coin panel slides aside by 0.3 on x and the gem reward and
 		// challenge panel appear next to it.
-		if(isChallegeUnlock)
+		if(isChallengeUnlock)
 		{
 			
 			Hashtable args = new Hashtable();
@@ -1278,7 +1278,7 @@ public class GUIManager : MonoBehaviour
 	/// and full coin reward.
 	/// </summary>
 	private bool isFireworks;
-	private bool isChallegeUnlock;
+	private bool isChallengeUnlock;
 	private float bestTime;
 	private bool isNewCar;
 	private string newCarText;
@@ -1403,7 +1403,7 @@ public class GUIManager : MonoBehaviour
 					if(i < 3)
 					{
 						GameManager.Progress.Levels[GameManager.Progress.SelectedTrackId].TrackProps[trackName][i+1].ChallengeUnlock = true;						
-						isChallegeUnlock = true;
+						isChallengeUnlock = true;
 					}
 					else
 					{
@@ -1419,7 +1419,7 @@ public class GUIManager : MonoBehaviour
 									UnlockNextCar(GameManager.Progress.OpponentCarId);
 
 								isNewTrack = true;
-								isChallegeUnlock = true;
+								isChallengeUnlock = true;
 							}
 							else
 							{
@@ -1434,7 +1434,7 @@ public class GUIManager : MonoBehaviour
 
 									isNewCountry = true;
 								}
-								isChallegeUnlock = true;
+								isChallengeUnlock = true;
 								UnlockNextCar(GameManager.Progress.OpponentCarId);
 
 							}
@@ -1442,7 +1442,7 @@ public class GUIManager : MonoBehaviour
 						else
 						{
 							labels.challengeUnlocked.text = "Congrats, you've completed all countries and tracks.";
-							isChallegeUnlock = true;
+							isChallengeUnlock = true;
 						}	
 					}				
 				}

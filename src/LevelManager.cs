@@ -167,7 +167,7 @@ public class LevelManager : MonoBehaviour {
 	/// Scene object found once in Start. FirstPlay and StartRace write the next race's AI count,
 	/// grid size and cars into it before loading a level.
 	/// </summary>
-	IRDSLevelLoadVariables loadedStettings;
+	IRDSLevelLoadVariables loadedSettings;
 	public string upgradeEffect;
 	/// <summary>
 	/// Index of the car shown in the garage. It can differ from SelectedCarId while the player
@@ -226,7 +226,7 @@ public class LevelManager : MonoBehaviour {
 
 		// The scene must contain an IRDSLevelLoadVariables; FirstPlay and StartRace dereference it
 		// without a check.
-		loadedStettings = FindObjectOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables;
+		loadedSettings = FindObjectOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables;
 		panels.main.SetActive(false);
 		panels.buttons.SetActive(false);
 		panels.options.SetActive(false);
@@ -866,10 +866,10 @@ public class LevelManager : MonoBehaviour {
 	/// </summary>
 	void FirstPlay(GameObject button) {
 		GameManager.Progress.RaceMode = RaceModes.Tutorial;
-		loadedStettings.numberOfAiCars = 0;
-		loadedStettings.gridPosNumber = 0;
-		loadedStettings.selectedCar = "Mustang";
-		loadedStettings.carsFolders[0] = "Cars/Sport";
+		loadedSettings.numberOfAiCars = 0;
+		loadedSettings.gridPosNumber = 0;
+		loadedSettings.selectedCar = "Mustang";
+		loadedSettings.carsFolders[0] = "Cars/Sport";
 		
 		GameManager.Progress.CountryId = 0;
 		GameManager.Progress.Country = "Brazil";
@@ -1022,30 +1022,30 @@ public class LevelManager : MonoBehaviour {
 	void StartRace(GameObject button) {
 		switch (GameManager.Progress.RaceMode) {
 			case RaceModes.Race:
-				loadedStettings.numberOfAiCars			= 3;
-				loadedStettings.gridPosNumber			= 3;
-				loadedStettings.assignCarsToAIDrivers	= false;
+				loadedSettings.numberOfAiCars			= 3;
+				loadedSettings.gridPosNumber			= 3;
+				loadedSettings.assignCarsToAIDrivers	= false;
 			break;
 			case RaceModes.Obstacles:
-				loadedStettings.numberOfAiCars			= 0;
-				loadedStettings.gridPosNumber			= 0;
+				loadedSettings.numberOfAiCars			= 0;
+				loadedSettings.gridPosNumber			= 0;
 			break;
 			case RaceModes.Coins:
 				GameManager.Progress.CoinsMultiplier			= 1;
-				loadedStettings.numberOfAiCars			= 1;
-				loadedStettings.gridPosNumber			= 1;
-				loadedStettings.assignCarsToAIDrivers	= true;
-				loadedStettings.carsDrivers[0].car 		= GetOpponentCar();
+				loadedSettings.numberOfAiCars			= 1;
+				loadedSettings.gridPosNumber			= 1;
+				loadedSettings.assignCarsToAIDrivers	= true;
+				loadedSettings.carsDrivers[0].car 		= GetOpponentCar();
 			break;
 			case RaceModes.OneVsOne:
-				loadedStettings.numberOfAiCars			= 1;
-				loadedStettings.gridPosNumber			= 1;
-				loadedStettings.assignCarsToAIDrivers	= true;
-				loadedStettings.carsDrivers[0].car 		= GetOpponentCar();
+				loadedSettings.numberOfAiCars			= 1;
+				loadedSettings.gridPosNumber			= 1;
+				loadedSettings.assignCarsToAIDrivers	= true;
+				loadedSettings.carsDrivers[0].car 		= GetOpponentCar();
 			break;
 		}
-		loadedStettings.selectedCar = GameManager.Progress.Cars[GameManager.Progress.SelectedCarId].CarName;
-		loadedStettings.carsFolders[0] = "Cars/"+GameManager.Progress.Cars[GameManager.Progress.SelectedCarId].CarType;
+		loadedSettings.selectedCar = GameManager.Progress.Cars[GameManager.Progress.SelectedCarId].CarName;
+		loadedSettings.carsFolders[0] = "Cars/"+GameManager.Progress.Cars[GameManager.Progress.SelectedCarId].CarType;
 		DataManager.Save();
 		StartCoroutine(LoadLevel(GameManager.Progress.Country + "_" + GameManager.Progress.Levels[GameManager.Progress.SelectedTrackId].Name));
 	}
