@@ -50,7 +50,7 @@ public class RaceTests : IDisposable
 		return Player.Find("FinishButtons") != null;
 	}
 
-	// Job 17: the time limit or coin target comes from the track's mode; obstacles sit on the
+	// The time limit or coin target comes from the track's mode; obstacles sit on the
 	// waypoints, coin rows fill every other coin block and the blocks' meshes are hidden.
 	[Fact]
 	public void SetUpByModePlacesObstaclesOrCoins() {
@@ -78,7 +78,7 @@ public class RaceTests : IDisposable
 		}
 	}
 
-	// Job 18: boosts show after 2 s, each on its own look; 1stPlace swaps the grid places, each takes its gems, adds 3 s
+	// Boosts show after 2 s, each on its own look; 1stPlace swaps the grid places, each takes its gems, adds 3 s
 	// and greys what the gems no longer cover; skip starts the race.
 	[Fact]
 	public void BoostsBeforeTheStart() {
@@ -109,7 +109,7 @@ public class RaceTests : IDisposable
 		Assert.Equal("1/4", TestWorld.Text("Position"));
 	}
 
-	// Job 19: without boosts the race starts at 3 s; "3", "2", "1" in their colours, then the HUD of
+	// Without boosts the race starts at 3 s; "3", "2", "1" in their colours, then the HUD of
 	// the mode, with the steering buttons hidden under accelerometer control.
 	[Fact]
 	public void CountdownThenTheHud() {
@@ -137,7 +137,7 @@ public class RaceTests : IDisposable
 		Assert.Null(Player.Find("Timer"));
 	}
 
-	// Job 20: place, minimap markers, speed, lap time and laps; the camera follows the car higher
+	// Place, minimap markers, speed, lap time and laps; the camera follows the car higher
 	// with its speed.
 	[Fact]
 	public void HudFollowsTheRace() {
@@ -161,7 +161,7 @@ public class RaceTests : IDisposable
 		Assert.Equal("2/3", TestWorld.Text("Laps"));
 	}
 
-	// Job 21: the gauge refills at nitroReloadSpeed; a click empties it only when full, and the
+	// The gauge refills at nitroReloadSpeed; a click empties it only when full, and the
 	// player's car speeds past its limit with its effect on.
 	[Fact]
 	public void NitroWhenTheGaugeIsFull() {
@@ -180,7 +180,7 @@ public class RaceTests : IDisposable
 		Assert.True(car.GetCarSpeed() > car.topSpeedLimit + 0.3f);
 	}
 
-	// Job 22: upgrades on the player's car, the OneVsOne opponent's bonus and the Faster boost;
+	// Upgrades on the player's car, the OneVsOne opponent's bonus and the Faster boost;
 	// steering from the buttons moves the car sideways and drifts it, raising the angular drag until
 	// released; at the end it brakes to rest.
 	[Fact]
@@ -234,7 +234,7 @@ public class RaceTests : IDisposable
 		Assert.False(car.GetComponent<IRDSCarControllerAI>().GetWrongWay());
 	}
 
-	// Job 22 (hits): passing cars strike sparks, a head-on obstacle shows the cartoon hit.
+	// Passing cars strike sparks, a head-on obstacle shows the cartoon hit.
 	[Fact]
 	public void HitsShowTheirEffects() {
 		Race(RaceModes.Race);
@@ -243,7 +243,7 @@ public class RaceTests : IDisposable
 		Assert.True(Until(() => Spawned("CartoonHit"), 50f));
 	}
 
-	// Job 23: driven on the line, Brazil Track2's 100 coins are won: the loader fills and shows its
+	// Driven on the line, Brazil Track2's 100 coins are won: the loader fills and shows its
 	// check at the target, coins come back each lap, the challenge is saved. Steered off the line after
 	// a first coin, even with CoinsMultiplier 1.2 from the x2Coins boost, the race falls short.
 	[Fact]
@@ -285,7 +285,7 @@ public class RaceTests : IDisposable
 		Assert.False(Props(TestWorld.Saved(), RaceModes.Coins, 1).ChallengeComplete);
 	}
 
-	// Job 24: the timer sprite empties with TimeLimit (ExtraTime adds 10%); at zero the icon turns
+	// The timer sprite empties with TimeLimit (ExtraTime adds 10%); at zero the icon turns
 	// red and the race ends as a loss without reward.
 	[Fact]
 	public void TimeRaceRunsOut() {
@@ -307,7 +307,7 @@ public class RaceTests : IDisposable
 		Assert.Equal(Localization.Get("Menu"), TestWorld.Text("NextText"));
 	}
 
-	// Job 25: pause (button or Escape) freezes the race and syncs the toggles; Resume counts 3-2-1 in
+	// Pause (button or Escape) freezes the race and syncs the toggles; Resume counts 3-2-1 in
 	// real time, saves and takes the menu out of view; Restart reloads the scene with the loader spinning; Home loads the garage.
 	[Fact]
 	public void PauseResumeRestartHome() {
@@ -353,7 +353,7 @@ public class RaceTests : IDisposable
 		Assert.Equal("[1]Garage", Application.loadedLevelName);
 	}
 
-	// Job 26: a Race won in second place: coins by time, gems and the Obstacles mode on a first win,
+	// A Race won in second place: coins by time, gems and the Obstacles mode on a first win,
 	// the record time, then the finish screen (fireworks, stars, coins, challenge), all saved.
 	[Fact]
 	public void WonRaceGivesRewardsAndTheNextMode() {
@@ -449,7 +449,7 @@ public class RaceTests : IDisposable
 		Assert.Equal(Localization.Get("Car2"), TestWorld.Text("NewCarText"));
 	}
 
-	// Job 27: the tutorial race: no boosts, a 3 s start, the steering hint, nitro only 4 s after the
+	// The tutorial race: no boosts, a 3 s start, the steering hint, nitro only 4 s after the
 	// first lap with its hint, 100 coins, FirstPlay cleared and saved, reload and share disabled.
 	[Fact]
 	public void TutorialRace() {
@@ -479,7 +479,7 @@ public class RaceTests : IDisposable
 		Assert.False(saved.FirstPlay);
 	}
 
-	// Job 29 (part): the billboard turns its back to the camera, the minimap camera fits between its
+	// The billboard turns its back to the camera, the minimap camera fits between its
 	// markers.
 	[Fact]
 	public void BillboardAndMinimapViewport() {
